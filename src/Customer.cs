@@ -1,0 +1,1 @@
+using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.ComponentModel.DataAnnotations; using RalbeRen.Models;  namespace RalbeRen.Controllers { public class Customer { public string EmailId { get; set; } public string FirstName { get; set; } public string LastName { get; set; } } }
