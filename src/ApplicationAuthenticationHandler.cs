@@ -15,7 +15,6 @@ using System.Data.SqlClient;
 using System.Configuration;
 using System.Web.Helpers;
 using System.Data;
-using RalbeRen.Info;
 using RalbeRen.Controllers;
 using log4net;
 using log4net.Config;
