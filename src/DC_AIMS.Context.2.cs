@@ -8,12 +8,6 @@ namespace RalbeRen
     public partial class DC_AIMSEntities : DbContext
     {
         /// <summary>
-        /// Make records are read through Entity Framework's set, while every write and the
-        /// notification reads in this class go through stored procedure imports.
-        /// </summary>
-        public DbSet<Make> Make { get; set; }
-
-        /// <summary>
         /// Calls the SaveVehicleInfoDispatch procedure to store a vehicle's details for a dispatch
         /// request. The caller builds requestId as an output ObjectParameter and reads the new
         /// request id from its Value after the call returns. Null string arguments are sent as

@@ -9,11 +9,6 @@ namespace RalbeRen
 
     public partial class DC_AIMSEntities : DbContext
     {
-        /// <summary>
-        /// Entity sets for the Make and Color lookups, which can be queried through LINQ.
-        /// </summary>
-        public DbSet<Make> Make { get; set; }
-        public DbSet<Color> Color { get; set; }
     
         /// <summary>
         /// Runs the FI_SaveDamages stored procedure for one damage entry on a tow. Any of the four

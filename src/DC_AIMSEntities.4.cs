@@ -10,11 +10,6 @@ namespace RalbeRen
 {
     public partial class DC_AIMSEntities : DbContext
     {
-        public DbSet<Make> Make { get; set; }
-        public DbSet<Color> Color { get; set; }
-        public DbSet<TowUnits> TowUnits { get; set; }
-        public DbSet<TowStates> TowStates { get; set; }
-        public DbSet<Photo_Gallery> Photo_Gallery { get; set; }
 
         /// <summary>
         /// Returns a one-shot ObjectResult: the procedure runs when this method is called, and the

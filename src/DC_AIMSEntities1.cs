@@ -9,14 +9,6 @@ namespace RalbeRen
     {
     
 
-        /// <summary>
-        /// Make list exposed for lookup. Queries against it run only when enumerated.
-        /// </summary>
-        public DbSet<Make> Make { get; set; }
-        /// <summary>
-        /// Colour list exposed for lookup in the same way as Make.
-        /// </summary>
-        public DbSet<Color> Color { get; set; }
 
 
         /// <summary>

@@ -7,7 +7,6 @@ namespace RalbeRen
 
     public partial class DC_AIMSEntities : DbContext
     {
-        public DbSet<WreckerRotations> WreckerRotations { get; set; }
     
         /// <summary>
         /// Every wrapper returns an ObjectResult that can be enumerated only once. Enumerating it a

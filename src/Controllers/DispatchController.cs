@@ -22,6 +22,7 @@ using System.Drawing.Text;
 using System.IO;
 namespace RalbeRen.Controllers
 {
+    using Color = System.Drawing.Color;
     public class DispatchController : ApiController
     {
         [HttpPost]

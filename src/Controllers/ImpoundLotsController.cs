@@ -16,14 +16,14 @@ namespace RalbeRen.Controllers
 {
     public class ImpoundLotsController : ApiController
     {
-        public IEnumerable<Storage_Lots> get()
+        public IEnumerable<Storage_Lot> get()
         {
-            List<RalbeRen.Models.Storage_Lots> tows = new List<RalbeRen.Models.Storage_Lots>();
+            List<RalbeRen.Models.Storage_Lot> tows = new List<RalbeRen.Models.Storage_Lot>();
             DC_AIMSEntities db = new DC_AIMSEntities();
             List<StorageLot> datas = db.FI_StorageLots().ToList();
             foreach (var v in datas)
             {
-                tows.Add(new RalbeRen.Models.Storage_Lots(v.Storage_Id, v.Location_Name));
+                tows.Add(new RalbeRen.Models.Storage_Lot(v.Storage_Id, v.Location_Name));
             }
             return tows;
         }

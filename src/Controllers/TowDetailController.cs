@@ -23,6 +23,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace RalbeRen.Controllers
 {
+    using Color = System.Drawing.Color;
     public class TowDetailController : ApiController
     {
         [System.Web.Http.HttpGet]

@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Http.Controllers;
+using RouteAttribute = System.Web.Http.RouteAttribute;
 
 namespace RalbeRen.Controllers
 {

@@ -247,7 +247,7 @@ namespace RalbeRen.Models
 		/// OnLocationDate.
 		/// </summary>
 		public CurrentLocation(int DId, int TId, string Ph, string name, double? lat, double? log,
-		  string LDate, string isOccupied, string wreckername, int wreckeid)
+		  string LDate, string isOccupied, string wreckername = null, int wreckeid = 0)
 		{
 			this.DriverId = DId;
 			this.TowingId = TId;

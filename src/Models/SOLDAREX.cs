@@ -28,6 +28,12 @@ namespace RalbeRen.Models
 
 	}
 
+}
+
+namespace RalbeRen.SOLDAREXBiztalkSrv
+{
+	using RalbeRen.Models;
+
 	/// <summary>
 	/// Wraps the dispatch data together with the owner and lien status from the generated TowStatus
 	/// contract. Either member may be null.
@@ -37,6 +43,10 @@ namespace RalbeRen.Models
 		public SOLDAREXData SOLDAREXData;
 		public TowStatus TowStatus;
 	}
+}
+
+namespace RalbeRen.Models
+{
 
 	/// <summary>
 	/// One driver position report. It uses Single coordinates, while CurrentLocation and

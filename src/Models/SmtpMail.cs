@@ -1,4 +1,3 @@
-using RalbeRen.RalbeTra.Models;
 using log4net;
 using System;
 using System.Collections.Generic;

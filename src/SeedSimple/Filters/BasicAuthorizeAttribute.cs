@@ -10,14 +10,12 @@ using System.Web;
 using System.Net.Http.Headers;
 using System.Web.Http;
 using System.Web.Http.Controllers;
-using SeedSimple.Util;
 
 using System.Data.SqlClient;
 using Dapper;
 using System.Data;
 using WebMatrix.WebData;
 using System.Web.Http.Results;
-using SeedSimple.Models;
 using System.Net.Http.Formatting;
 using RalbeRen.Controllers;
 using log4net;

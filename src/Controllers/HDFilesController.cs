@@ -1,0 +1,9 @@
+namespace RalbeRen.Controllers
+{
+    /// <summary>
+    /// Names the logger of BasicAuthorizeAttribute.
+    /// </summary>
+    public class HDFilesController
+    {
+    }
+}

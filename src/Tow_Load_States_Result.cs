@@ -1,0 +1,6 @@
+namespace RalbeRen
+{
+    public partial class Tow_Load_States_Result
+    {
+    }
+}

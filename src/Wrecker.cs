@@ -1,0 +1,6 @@
+namespace RalbeRen
+{
+    public partial class Wrecker
+    {
+    }
+}
