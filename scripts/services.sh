@@ -4,6 +4,9 @@ TOP=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=$TOP/.run
 APP_PORT=${APP_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
+# The database: SQL_PORT (the SQL Server stand-in, 1433) in front of Debian's PostgreSQL cluster; FRESH_DB=1 starts
+# from an empty dc_aims database (the test command does so).
+SQL_PORT=${SQL_PORT:-1433}
 export MONO_IOMAP=all
 
 build_all() {
@@ -30,8 +33,49 @@ start_web() {
     wait_port $APP_PORT
 }
 
+pg_sql() {
+    (cd / && runuser -u postgres -- psql -X -q -p "$PG_PORT" -v ON_ERROR_STOP=1 "$@")
+}
+
+# Starts Debian's PostgreSQL cluster (creating it if missing), the role ralberen and database dc_aims, and applies
+# stubs/db/schema.sql and then every other stubs/db/*.sql in name order (each can be applied again without harm).
+start_db() {
+    local v
+    v=$(ls /usr/lib/postgresql 2>/dev/null | sort -V | tail -1)
+    [ -n "$v" ] || { echo "PostgreSQL is not installed: run scripts/install.sh" >&2; return 1; }
+    pg_lsclusters -h | awk '{print $1, $2}' | grep -qx "$v main" || pg_createcluster "$v" main >/dev/null || return 1
+    if ! pg_lsclusters -h | awk -v v="$v" '$1 == v && $2 == "main" {print $4}' | grep -q online; then
+        pg_ctlcluster "$v" main start || return 1
+        touch "$RUN/postgresql.started"
+    fi
+    PG_PORT=$(pg_lsclusters -h | awk -v v="$v" '$1 == v && $2 == "main" {print $3}')
+    pg_sql -tAc "SELECT 1 FROM pg_roles WHERE rolname = 'ralberen'" | grep -q 1 ||
+        pg_sql -c "CREATE ROLE ralberen LOGIN PASSWORD 'ralberen'" || return 1
+    [ "$FRESH_DB" = 1 ] && { pg_sql -c "DROP DATABASE IF EXISTS dc_aims WITH (FORCE)" || return 1; }
+    pg_sql -tAc "SELECT 1 FROM pg_database WHERE datname = 'dc_aims'" | grep -q 1 ||
+        pg_sql -c "CREATE DATABASE dc_aims OWNER ralberen" || return 1
+    for f in "$TOP/stubs/db/schema.sql" $(ls "$TOP"/stubs/db/*.sql | grep -v '/schema\.sql$'); do
+        PGPASSWORD=ralberen psql -X -q -h 127.0.0.1 -p "$PG_PORT" -U ralberen -d dc_aims -v ON_ERROR_STOP=1 -f "$f" \
+            > /dev/null || { echo "applying $f failed" >&2; return 1; }
+    done
+}
+
+# Builds and starts the SQL Server stand-in (stubs/SqlServer) on SQL_PORT; it logs every call to $RUN/sqlserver.log.
+start_sqlserver() {
+    dotnet build "$TOP/stubs/SqlServer/SqlServer.csproj" -nologo -v q > "$RUN/sqlserver-build.log" ||
+        { cat "$RUN/sqlserver-build.log"; return 1; }
+    SQLSERVER_LISTEN=127.0.0.1:$SQL_PORT \
+    SQLSERVER_PG="Host=127.0.0.1;Port=$PG_PORT;Database=dc_aims;Username=ralberen;Password=ralberen" \
+        dotnet "$TOP/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" > "$RUN/sqlserver.log" 2>&1 &
+    echo $! > "$RUN/sqlserver.pid"
+    wait_port "$SQL_PORT"
+}
+
 start_all() {
     stop_all
+    mkdir -p "$RUN"
+    start_db || return 1
+    start_sqlserver || return 1
     start_web
 }
 
@@ -41,5 +85,9 @@ stop_all() {
         [ -f "$p" ] && kill "$(cat "$p")" 2>/dev/null
         rm -f "$p"
     done
+    if [ -f "$RUN/postgresql.started" ]; then
+        pg_ctlcluster "$(ls /usr/lib/postgresql | sort -V | tail -1)" main stop
+        rm -f "$RUN/postgresql.started"
+    fi
     return 0
 }

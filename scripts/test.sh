@@ -4,5 +4,5 @@ set -e
 . "$(dirname "$0")/services.sh"
 build_all
 trap stop_all EXIT
-start_all
+FRESH_DB=1 start_all
 APP_URL=http://127.0.0.1:$APP_PORT/ dotnet test "$TOP/tests/RalbeRen.Tests.csproj" -nologo
