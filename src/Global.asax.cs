@@ -2,6 +2,8 @@ using log4net;
 using System.Net.Http;
 using System.Web;
 using System.Web.Http;
+using System.Web.Mvc;
+using System.Web.Routing;
 using System.Web.Security.AntiXss;
 
 namespace RalbeRen
@@ -13,6 +15,7 @@ namespace RalbeRen
             // Routes are registered first so the handler added below joins an already configured
             // pipeline.
             GlobalConfiguration.Configure(WebApiConfig.Register);            
+            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = UrlParameter.Optional });
             log4net.Config.XmlConfigurator.Configure();
             // Marks these Latin and Cyrillic code charts as safe for the AntiXss encoder, so their
             // characters pass through unencoded; characters from the charts left out are still
