@@ -4,9 +4,10 @@ TOP=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=$TOP/.run
 APP_PORT=${APP_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
-# The database: SQL_PORT (the SQL Server stand-in, 1433) in front of Debian's PostgreSQL cluster; FRESH_DB=1 starts
-# from an empty dc_aims database (the test command does so).
+# The database: SQL_PORT (the SQL Server stand-in, 1433) in front of database PG_DB (dc_aims) of Debian's PostgreSQL
+# cluster; FRESH_DB=1 starts from an empty database (the test command does so).
 SQL_PORT=${SQL_PORT:-1433}
+PG_DB=${PG_DB:-dc_aims}
 export MONO_IOMAP=all
 
 build_all() {
@@ -37,7 +38,7 @@ pg_sql() {
     (cd / && runuser -u postgres -- psql -X -q -p "$PG_PORT" -v ON_ERROR_STOP=1 "$@")
 }
 
-# Starts Debian's PostgreSQL cluster (creating it if missing), the role ralberen and database dc_aims, and applies
+# Starts Debian's PostgreSQL cluster (creating it if missing), the role ralberen and database PG_DB, and applies
 # stubs/db/schema.sql and then every other stubs/db/*.sql in name order (each can be applied again without harm).
 start_db() {
     local v
@@ -51,11 +52,11 @@ start_db() {
     PG_PORT=$(pg_lsclusters -h | awk -v v="$v" '$1 == v && $2 == "main" {print $3}')
     pg_sql -tAc "SELECT 1 FROM pg_roles WHERE rolname = 'ralberen'" | grep -q 1 ||
         pg_sql -c "CREATE ROLE ralberen LOGIN PASSWORD 'ralberen'" || return 1
-    [ "$FRESH_DB" = 1 ] && { pg_sql -c "DROP DATABASE IF EXISTS dc_aims WITH (FORCE)" || return 1; }
-    pg_sql -tAc "SELECT 1 FROM pg_database WHERE datname = 'dc_aims'" | grep -q 1 ||
-        pg_sql -c "CREATE DATABASE dc_aims OWNER ralberen" || return 1
+    [ "$FRESH_DB" = 1 ] && { pg_sql -c "DROP DATABASE IF EXISTS $PG_DB WITH (FORCE)" || return 1; }
+    pg_sql -tAc "SELECT 1 FROM pg_database WHERE datname = '$PG_DB'" | grep -q 1 ||
+        pg_sql -c "CREATE DATABASE $PG_DB OWNER ralberen" || return 1
     for f in "$TOP/stubs/db/schema.sql" $(ls "$TOP"/stubs/db/*.sql | grep -v '/schema\.sql$'); do
-        PGPASSWORD=ralberen psql -X -q -h 127.0.0.1 -p "$PG_PORT" -U ralberen -d dc_aims -v ON_ERROR_STOP=1 -f "$f" \
+        PGPASSWORD=ralberen psql -X -q -h 127.0.0.1 -p "$PG_PORT" -U ralberen -d "$PG_DB" -v ON_ERROR_STOP=1 -f "$f" \
             > /dev/null || { echo "applying $f failed" >&2; return 1; }
     done
 }
@@ -65,7 +66,7 @@ start_sqlserver() {
     dotnet build "$TOP/stubs/SqlServer/SqlServer.csproj" -nologo -v q > "$RUN/sqlserver-build.log" ||
         { cat "$RUN/sqlserver-build.log"; return 1; }
     SQLSERVER_LISTEN=127.0.0.1:$SQL_PORT \
-    SQLSERVER_PG="Host=127.0.0.1;Port=$PG_PORT;Database=dc_aims;Username=ralberen;Password=ralberen" \
+    SQLSERVER_PG="Host=127.0.0.1;Port=$PG_PORT;Database=$PG_DB;Username=ralberen;Password=ralberen" \
         dotnet "$TOP/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
     wait_port "$SQL_PORT"
