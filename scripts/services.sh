@@ -4,8 +4,8 @@ TOP=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=$TOP/.run
 APP_PORT=${APP_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
-# The database: SQL_PORT (the SQL Server stand-in, 1433) in front of database PG_DB (dc_aims) of Debian's PostgreSQL
-# cluster; FRESH_DB=1 starts from an empty database (the test command does so).
+# The database: SQL_PORT (the SQL Server stand-in, 1433, as Web.config's connection strings name it) in front of
+# database PG_DB (dc_aims) of Debian's PostgreSQL cluster; FRESH_DB=1 starts from an empty database (the test command does).
 SQL_PORT=${SQL_PORT:-1433}
 PG_DB=${PG_DB:-dc_aims}
 export MONO_IOMAP=all
