@@ -56,7 +56,7 @@ start_db() {
     pg_sql -tAc "SELECT 1 FROM pg_database WHERE datname = '$PG_DB'" | grep -q 1 ||
         pg_sql -c "CREATE DATABASE $PG_DB OWNER ralberen" || return 1
     for f in "$TOP/stubs/db/schema.sql" $(ls "$TOP"/stubs/db/*.sql | grep -v '/schema\.sql$'); do
-        PGPASSWORD=ralberen psql -X -q -h 127.0.0.1 -p "$PG_PORT" -U ralberen -d "$PG_DB" -v ON_ERROR_STOP=1 -f "$f" \
+        PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=ralberen psql -X -q -h 127.0.0.1 -p "$PG_PORT" -U ralberen -d "$PG_DB" -v ON_ERROR_STOP=1 -f "$f" \
             > /dev/null || { echo "applying $f failed" >&2; return 1; }
     done
 }
@@ -72,11 +72,23 @@ start_sqlserver() {
     wait_port "$SQL_PORT"
 }
 
+# Builds and starts the e-mail API stand-in (stubs/EmailApi) on EMAIL_PORT (8091, as Web.config's EmailApi names);
+# it keeps each mail as a file in $RUN/outbox (the tests read it there) and logs to $RUN/emailapi.log.
+EMAIL_PORT=${EMAIL_PORT:-8091}
+start_emailapi() {
+    dotnet build "$TOP/stubs/EmailApi/EmailApi.csproj" -nologo -v q > "$RUN/emailapi-build.log" ||
+        { cat "$RUN/emailapi-build.log"; return 1; }
+    dotnet "$TOP/stubs/EmailApi/bin/Debug/net10.0/EmailApi.dll" "$EMAIL_PORT" "$RUN/outbox" > "$RUN/emailapi.log" 2>&1 &
+    echo $! > "$RUN/emailapi.pid"
+    wait_port "$EMAIL_PORT"
+}
+
 start_all() {
     stop_all
     mkdir -p "$RUN"
     start_db || return 1
     start_sqlserver || return 1
+    start_emailapi || return 1
     start_web
 }
 

@@ -9,6 +9,13 @@ namespace RalbeRen.Controllers
 
     public class ForgotUsernameController : ApiController
     {
+        [HttpPost]
+        [Route("api/ForgotUsername/SendToken")]
+        public int ForgotUsername(Customer dtl)
+        {
+            return SendToken(dtl);
+        }
+
         private int SendToken(Customer dtl)
         {
             int i = 0;

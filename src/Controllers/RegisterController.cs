@@ -60,6 +60,14 @@ namespace RalbeRen.Controllers
             return Reg;
         }
 
+        [System.Web.Http.HttpPost]
+        [ValidateInput(true)]
+        [System.Web.Http.Route("api/Register/SendToken")]
+        public int ForgotPassword(string UserName)
+        {
+            return SendToken(UserName);
+        }
+
         private int SendToken(string UserName)
         {
             int retVal = 0;

@@ -13,6 +13,13 @@ namespace RalbeRen.Controllers
     {
         private DC_AIMSEntities dbCtx;
 
+        [HttpPost]
+        [Route("api/ResetPassword/ResetPwd")]
+        public int ResetPassword(string EmailId, string Password, string Token)
+        {
+            return ResetPwd(EmailId, Password, Token);
+        }
+
         private int ResetPwd(string EmailId, string Password, string Token)
         {
             int retVal = 0;

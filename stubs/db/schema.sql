@@ -50,6 +50,10 @@ FROM users u, (VALUES (2,'driver1','driver1@localhost','Dan','Driver',7,1,'555-0
      AS v(id,name,email,fn,ln,role,wid,phone,act)
 WHERE u.user_id = 1 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('users', 'user_id'), GREATEST((SELECT max(user_id) FROM users), 1));
+-- User 5, a release clerk, is the one the account tests (forgot password, forgot user name, reset) change.
+INSERT INTO users (user_id, user_name, password, email, first_name, last_name, role_id, wrecker_id)
+SELECT 5, 'clerk1', u.password, 'clerk1@localhost', 'Cleo', 'Clerk', 6, 0 FROM users u WHERE u.user_id = 1
+ON CONFLICT DO NOTHING;
 
 -- Select_control_data_ByRole (user's role + page)
 CREATE TABLE IF NOT EXISTS role_permissions (per_id int PRIMARY KEY, role_id int NOT NULL, page_id int NOT NULL,
