@@ -224,6 +224,9 @@ namespace RalbeRen.Controllers
         public List<MasterData> GetRejectionReason()
         {
             List<MasterData> objReq = new List<MasterData>();
+            DC_AIMSEntities db = new DC_AIMSEntities();
+            foreach (GetRejectionReason_Result obj in db.GetRejectionReason())
+                objReq.Add(new MasterData(obj.Id, obj.Reason));
             return objReq;
         }
 
