@@ -1,0 +1,51 @@
+using Newtonsoft.Json.Linq;
+
+namespace RalbeRen.Tests;
+
+/// <summary>Tows made through the program's own jobs, for the tests that need one.</summary>
+public static class Flows
+{
+    /// <summary>A plate and a 17-character VIN that no other tow has.</summary>
+    public static (string Tag, string Vin) NewVehicle()
+    {
+        string unique = Guid.NewGuid().ToString("N").ToUpperInvariant();
+        return ("R" + unique.Substring(0, 6), "1RCV" + unique.Substring(6, 13));
+    }
+
+    /// <summary>A new tow as the receiving job makes one (POST api/TowDetail with TowingId 0 and status 2, towed)
+    /// for lot 1, with a new plate and VIN: its ReceiveStatus (TowingId, TCN).</summary>
+    public static async Task<JToken> NewTow(int vehicleTypeId = 1)
+    {
+        var (tag, vin) = NewVehicle();
+        return await Api.Post("api/TowDetail", new
+        {
+            TowingId = 0, StorageId = 1, StorageStatusId = 2, MakeId = 1, ModelId = 2, ColorId = 3, Year = "2018",
+            TowedFrom = "12 Oak St", Tag = tag, Vin = vin, UserId = 1, LicenseStateId = 1, VehicleTypeId = vehicleTypeId,
+            WreckerId = 1, TowReasonId = 1
+        });
+    }
+
+    /// <summary>Receives the tow into its lot (lot 1 when it has none), posting its details as GET api/TowDetail
+    /// reads them, as the app does; a space is chosen when spaceId is 0: the receive's ReceiveStatus.</summary>
+    public static async Task<JToken> Receive(int towingId, int spaceId = 0)
+    {
+        var tow = (await Api.Get($"api/TowDetail?Towing_Id={towingId}"))[0];
+        int storageId = (int)tow["Storage_Id"];
+        return await Api.Post("api/TowDetail", new
+        {
+            TowingId = towingId, StorageId = storageId == 0 ? 1 : storageId, SpaceId = spaceId, StorageStatusId = 1,
+            MakeId = (int)tow["Make_Id"], ModelId = (int)tow["Model_Id"], ColorId = (int)tow["Color_Id"],
+            Year = (string)tow["Year"], TowedFrom = (string)tow["Towed_From"], Tag = (string)tow["TAG"],
+            Tcn = (string)tow["TCN"], Vin = (string)tow["VIN"], UserId = 1, LicenseStateId = (int)tow["License_state"],
+            VehicleTypeId = (int)tow["Vehicle_Type_Id"], WreckerId = (int)tow["WreckerId"],
+            TowReasonId = (int)tow["Towing_Reason_Id"]
+        });
+    }
+
+    /// <summary>A new tow (NewTow) received into a space of lot 1: the receive's ReceiveStatus (TowingId, TCN, place).</summary>
+    public static async Task<JToken> ReceiveNewTow()
+    {
+        var towed = await NewTow();
+        return await Receive((int)towed["TowingId"]);
+    }
+}
