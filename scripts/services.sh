@@ -83,12 +83,25 @@ start_emailapi() {
     wait_port "$EMAIL_PORT"
 }
 
+# Builds and starts the SOLDAREX (CAD dispatch) service stand-in (stubs/Cad) on CAD_PORT (8092, as Web.config's client
+# endpoint names); it records each request's CAD response in the database and logs to $RUN/cad.log.
+CAD_PORT=${CAD_PORT:-8092}
+start_cad() {
+    dotnet build "$TOP/stubs/Cad/Cad.csproj" -nologo -v q > "$RUN/cad-build.log" ||
+        { cat "$RUN/cad-build.log"; return 1; }
+    dotnet "$TOP/stubs/Cad/bin/Debug/net10.0/Cad.dll" "$CAD_PORT" \
+        "Host=127.0.0.1;Port=$PG_PORT;Database=$PG_DB;Username=ralberen;Password=ralberen" > "$RUN/cad.log" 2>&1 &
+    echo $! > "$RUN/cad.pid"
+    wait_port "$CAD_PORT"
+}
+
 start_all() {
     stop_all
     mkdir -p "$RUN"
     start_db || return 1
     start_sqlserver || return 1
     start_emailapi || return 1
+    start_cad || return 1
     start_web
 }
 
