@@ -12,6 +12,20 @@ public static class Flows
         return ("R" + unique.Substring(0, 6), "1RCV" + unique.Substring(6, 13));
     }
 
+    /// <summary>A new tow dispatched to Ace Towing (company 1, unit T-101, driver1) through POST api/Dispatch, with a new
+    /// plate and VIN: its DispatchStatus (StatusId = the dispatch id, TowingId, TCN, WreckerId).</summary>
+    public static async Task<JToken> DispatchTow(string comments = "Blocking a driveway")
+    {
+        var (tag, vin) = NewVehicle();
+        return await Api.Post("api/Dispatch", new
+        {
+            DispatchId = 0, WreckerId = 1, OperaterName = "Dan Driver", Operater_Id = 2, Tow_Reason_Id = 1, Tag = tag,
+            State = 1, Vin = vin, Year = 2018, Make = 2, Model = 3, Color = 1, Tow_From = "100 Congress Ave",
+            Tow_To = "Main Impound Lot", Storage_Lot = 1, UserId = 1, UnitNo = 1, WreckerUnitId = 1, CraneType = 1,
+            RotationalType = -2, Comments = comments, TicketNum = "C-" + tag, requestDateTime = DateTime.Now
+        });
+    }
+
     /// <summary>A new tow as the receiving job makes one (POST api/TowDetail with TowingId 0 and status 2, towed)
     /// for lot 1, with a new plate and VIN: its ReceiveStatus (TowingId, TCN).</summary>
     public static async Task<JToken> NewTow(int vehicleTypeId = 1)
