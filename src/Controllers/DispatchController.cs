@@ -111,6 +111,7 @@ namespace RalbeRen.Controllers
                         v.Vin = td.Vin;
                         v.Year = Convert.ToString(td.Year);
                         v.UserId = td.Operater_Id;
+                        v.TowingId = Convert.ToInt32(Towing_Id.Value);
 
                         CallPdfUrl = caD.CADServiceCall(v, true);
                     }
