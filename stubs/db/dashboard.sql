@@ -187,14 +187,13 @@ CREATE OR REPLACE FUNCTION getreceivedsummarytowreasonwise()
 RETURNS TABLE ("TowReasonCount" integer, "TowReason" text, "TotalReceived" integer)
 LANGUAGE sql STABLE AS $$ SELECT * FROM dashboard_reason_wise('RECEIVED') $$;
 
--- GetReceivedSummarySectionWise: one row per lot section (named with its lot), the tows received into it and all.
+-- GetReceivedSummarySectionWise: one row per lot section, the tows received into it and the count over all sections.
 CREATE OR REPLACE FUNCTION getreceivedsummarysectionwise()
 RETURNS TABLE ("TowSectionCount" integer, "Section" text, "TotalReceivedCount" integer)
 LANGUAGE sql STABLE AS $$
-    SELECT count(e.kind)::int, l.location_name || ' ' || s.section_name, (sum(count(e.kind)) OVER ())::int
-    FROM storage_sections s JOIN storage_lots l USING (storage_id)
-    LEFT JOIN dashboard_events e ON e.section_id = s.section_id AND e.kind = 'RECEIVED'
-    GROUP BY s.section_id, l.location_name, s.section_name ORDER BY s.section_id
+    SELECT count(e.kind)::int, s.section_name, (sum(count(e.kind)) OVER ())::int
+    FROM storage_sections s LEFT JOIN dashboard_events e ON e.section_id = s.section_id AND e.kind = 'RECEIVED'
+    GROUP BY s.section_id, s.section_name ORDER BY s.section_id
 $$;
 
 -- GetFeesSummaryFeeTypeWise: one row per charge type, the amount of its fee lines and the count of all fee lines.
