@@ -40,26 +40,28 @@ public static class Flows
     }
 
     /// <summary>Receives the tow into its lot (lot 1 when it has none), posting its details as GET api/TowDetail
-    /// reads them, as the app does; a space is chosen when spaceId is 0: the receive's ReceiveStatus.</summary>
+    /// reads them, as the app does (a car when it has no vehicle type); a space is chosen when spaceId is 0: the
+    /// receive's ReceiveStatus.</summary>
     public static async Task<JToken> Receive(int towingId, int spaceId = 0)
     {
         var tow = (await Api.Get($"api/TowDetail?Towing_Id={towingId}"))[0];
-        int storageId = (int)tow["Storage_Id"];
+        int storageId = (int)tow["Storage_Id"], vehicleTypeId = (int)tow["Vehicle_Type_Id"];
         return await Api.Post("api/TowDetail", new
         {
             TowingId = towingId, StorageId = storageId == 0 ? 1 : storageId, SpaceId = spaceId, StorageStatusId = 1,
             MakeId = (int)tow["Make_Id"], ModelId = (int)tow["Model_Id"], ColorId = (int)tow["Color_Id"],
             Year = (string)tow["Year"], TowedFrom = (string)tow["Towed_From"], Tag = (string)tow["TAG"],
             Tcn = (string)tow["TCN"], Vin = (string)tow["VIN"], UserId = 1, LicenseStateId = (int)tow["License_state"],
-            VehicleTypeId = (int)tow["Vehicle_Type_Id"], WreckerId = (int)tow["WreckerId"],
+            VehicleTypeId = vehicleTypeId == 0 ? 1 : vehicleTypeId, WreckerId = (int)tow["WreckerId"],
             TowReasonId = (int)tow["Towing_Reason_Id"]
         });
     }
 
-    /// <summary>A new tow (NewTow) received into a space of lot 1: the receive's ReceiveStatus (TowingId, TCN, place).</summary>
+    /// <summary>A new tow dispatched (DispatchTow) and received into a space of lot 1: the receive's ReceiveStatus
+    /// (TowingId, TCN, place).</summary>
     public static async Task<JToken> ReceiveNewTow()
     {
-        var towed = await NewTow();
-        return await Receive((int)towed["TowingId"]);
+        var dispatched = await DispatchTow();
+        return await Receive((int)dispatched["TowingId"]);
     }
 }

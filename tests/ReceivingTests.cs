@@ -11,13 +11,14 @@ public class ReceivingTests
     private static async Task<JToken> Tow(int towingId) => (await Api.Get($"api/TowDetail?Towing_Id={towingId}")).Single();
 
     [Fact]
-    public async Task ReceivingATowPlacesItInAFreeSpaceAndReadsBack()
+    public async Task ReceivingADispatchedTowPlacesItInAFreeSpaceClosesItsCadEventAndReadsBack()
     {
-        int id = (int)(await Flows.NewTow())["TowingId"];
+        int id = (int)(await Flows.DispatchTow())["TowingId"];
 
         var received = await Flows.Receive(id);
 
         Assert.Equal(1, (int)received["StatusId"]);
+        Assert.Equal("Vehicle Received Successfully .Event Closed in CAD.", (string)received["Message"]);
         Assert.Equal(id, (int)received["TowingId"]);
         Assert.NotEqual(0, (int)received["SpaceId"]);
         Assert.NotEqual("", (string)received["VehicleRecievedDate"]);
@@ -138,7 +139,8 @@ public class ReceivingTests
         var tow = await Tow((int)received["TowingId"]);
 
         var known = await Api.Get($"api/VIN_Check?VIN_Num={tow["VIN"]}&LicPlate=&TCN=");
-        Assert.Equal((1, 2, "2018", (string)received["TCN"]), ((int)known["MakeId"], (int)known["ModelId"], (string)known["Year"], (string)known["TCN"]));
+        Assert.Equal(((int)tow["Make_Id"], (int)tow["Model_Id"], (string)tow["Year"], (string)received["TCN"]),
+            ((int)known["MakeId"], (int)known["ModelId"], (string)known["Year"], (string)known["TCN"]));
 
         var unknown = await Api.Get($"api/VIN_Check?VIN_Num={Flows.NewVehicle().Vin}&LicPlate=&TCN=");
         Assert.Equal("VIN Not Found", (string)unknown["Message"]);
@@ -175,16 +177,16 @@ public class ReceivingTests
         Assert.Contains(rates, r => (int)r["Towing_Id"] == id && (decimal)r["Total"] > 0);
 
         var page = await Api.Get($"SearchTowedVehicle/SearchTow?page_number=1&page_size=5&sortColumn=ICN&sortOrder=desc&storageId=1&vehPlateNum={tag}"
-            + "&vehVinNum=&make=Toyota&year=&topColor=&start_Date=&end_Date=&towReason=&is_Blocked=&tow_Status=&impound_Num=&storage_Cat="
+            + $"&vehVinNum=&make={tow["Make_Id"]}&year=&topColor=&start_Date=&end_Date=&towReason=&is_Blocked=&tow_Status=&impound_Num=&storage_Cat="
             + "&driver_Name=&owner_Name=&wrecker_Id=&requested_By=&created_by=&towedfrom=&receiveddate=&storagestatus=Received&ViolationNum=");
         Assert.Equal((id, (string)received["TCN"], 1), ((int)page.Single()["Towing_Id"], (string)page[0]["ICN"], (int)page[0]["TotalCount"]));
 
         var detail = await Api.Get($"SearchTowedVehicle/GetVehicleDetail?TowingId={id}");
-        Assert.Equal((vin, tag, "Toyota"), ((string)detail["VehicleDetails"]["Vehicle_vinnum"], (string)detail["VehicleDetails"]["License_plateNum"], (string)detail["VehicleDetails"]["Make"]));
+        Assert.Equal((vin, tag, (string)page[0]["Make"]), ((string)detail["VehicleDetails"]["Vehicle_vinnum"], (string)detail["VehicleDetails"]["License_plateNum"], (string)detail["VehicleDetails"]["Make"]));
         Assert.Equal(rates.Sum(r => (decimal)r["Total"]), (decimal)detail["VehicleDetails"]["Fees"]);
 
         var flags = await Api.Get($"SearchTowedVehicle/GetTowedVehicleDetails?TowingId={id}");
-        Assert.Equal(("12 Oak St", "No"), ((string)flags["towed_Street_name"], (string)flags["Is_Blocked"]));
+        Assert.Equal(((string)tow["Towed_From"], "No"), ((string)flags["towed_Street_name"], (string)flags["Is_Blocked"]));
     }
 
     [Fact]
