@@ -97,9 +97,9 @@ public class ReleaseTests
     }
 
     [Fact]
-    public async Task AnImpoundReleasedTowLeavesItsSpaceAndShowsAmongReleasedVehicles()
+    public async Task ADispatchedTowReleasedFromTheImpoundLeavesItsSpaceAndShowsAmongReleasedVehicles()
     {
-        int id = await ReceivedTow();
+        int id = (int)(await Flows.Receive((int)(await Flows.DispatchTow())["TowingId"]))["TowingId"];
         await SaveFees(await Fees(id));
         await Pay(id, 225, 0);
 
