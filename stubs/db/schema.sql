@@ -194,10 +194,11 @@ ON CONFLICT DO NOTHING;
 INSERT INTO storage_rows SELECT (s - 1) * 2 + r, s, 'Row ' || r FROM generate_series(1, 6) s, generate_series(1, 2) r ON CONFLICT DO NOTHING;
 INSERT INTO storage_spaces SELECT (w.row_id - 1) * 3 + t, w.row_id, c.section_name || '-' || right(w.row_name, 1) || '-' || t, t, true
 FROM storage_rows w JOIN storage_sections c USING (section_id), generate_series(1, 3) t ON CONFLICT DO NOTHING;
--- and spaces 4-30 of each row (ids from 101; types 1-3 in turn), so that a lot holds the many tows a test run receives
-INSERT INTO storage_spaces SELECT 100 + (w.row_id - 1) * 30 + n, w.row_id, c.section_name || '-' || right(w.row_name, 1) || '-' || n,
+-- and spaces 4-150 of each row (id = row id * 1000 + number; types 1-3 in turn), so that a lot holds the many tows
+-- that test runs receive
+INSERT INTO storage_spaces SELECT w.row_id * 1000 + n, w.row_id, c.section_name || '-' || right(w.row_name, 1) || '-' || n,
   (n - 1) % 3 + 1, true
-FROM storage_rows w JOIN storage_sections c USING (section_id), generate_series(4, 30) n ON CONFLICT DO NOTHING;
+FROM storage_rows w JOIN storage_sections c USING (section_id), generate_series(4, 150) n ON CONFLICT DO NOTHING;
 
 -- The tow: one row per vehicle record, from dispatch (FI_SaveDispatch, SP_TowModule_Save_Dispatch, SaveDispatchTow,
 -- WTSaveTowingDetails) or intake (FI_Save_Receive_Vehicle), through placement, release, auction; read by nearly every
