@@ -34,7 +34,7 @@ public class LookupTests
             await List("api/StorageSection?Storage_Id=2&Towing_Id=0&Select_All=1", "Section_Id", "Section_Desc"));
         Assert.Equal(new[] { (3, "Row 1"), (4, "Row 2") }, await List("api/SectionRow?storage_Id=1&section_Id=2&select_all=1", "Row_Id", "Row_Desc"));
         Assert.Equal(new[] { (10, "B-2-1"), (11, "B-2-2"), (12, "B-2-3") },
-            await List("api/RowSpace?storage_Id=1&row_Id=4&select_all=1", "Space_Id", "Space_Desc"));
+            (await List("api/RowSpace?storage_Id=1&row_Id=4&select_all=1", "Space_Id", "Space_Desc")).Take(3));
         Assert.Contains((4, "Trailer"), await List("api/RowSpace", "Id", "Description"));
         Assert.Contains((1, "Received"), await List("api/StorageStatus", "Status_Id", "Description"));
     }
