@@ -141,6 +141,7 @@ public class DispatchTests
 
         var answer = await Api.Json(response);
         Assert.Equal(201, (int)response.StatusCode);
+        Assert.Equal("", (string)answer["response"]);
         var tow = await Search(tag);
         Assert.Equal((string)answer["TCN"], (string)tow["TCN"]);
         Assert.Equal("Dispatched", (string)tow["Status"]);

@@ -36,6 +36,7 @@ public class ReceivingTests
         int id = (int)towed["TowingId"];
 
         Assert.Equal(1, (int)towed["StatusId"]);
+        Assert.Equal("", (string)towed["Message"]);
         Assert.True(id > 0);
         Assert.Equal(0, (int)towed["SpaceId"]);
         var tow = await Tow(id);
@@ -43,7 +44,7 @@ public class ReceivingTests
         Assert.Equal((string)towed["TCN"], (string)tow["TCN"]);
         Assert.Contains(await Api.Get("api/IncomingTows"), t => (int)t["Towing_Id"] == id);
 
-        await Flows.Receive(id);
+        Assert.Equal("", (string)(await Flows.Receive(id))["Message"]);
         Assert.DoesNotContain(await Api.Get("api/IncomingTows"), t => (int)t["Towing_Id"] == id);
     }
 

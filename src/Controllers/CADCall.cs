@@ -236,7 +236,7 @@ public class CADCall
                         // record its response before that response is read.
                         System.Threading.Thread.Sleep(5000);
                         var dt = new DataSet();
-                        if (intCallWS > 0)
+                        if (WSID > 0)
                         {
                             var _dsCADResponse = dbContext.Mob_CAD_Get_CADResponse(intCallWS).ToList();
                             if (_dsCADResponse == null)
