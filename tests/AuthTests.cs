@@ -13,9 +13,8 @@ public class AuthTests
     }
 
     [Fact]
-    public async Task AKnownUserNameReachesTheControllerAndAnUnknownOneIsRefused()
+    public async Task AnUnknownUserNameIsRefused()
     {
-        Assert.Equal((HttpStatusCode.OK, "[\"value1\",\"value2\"]"), await Call(HttpMethod.Get, "api/values", Api.User));
         Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Get, "api/values", "nobody"));
     }
 

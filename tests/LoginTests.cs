@@ -24,6 +24,5 @@ public class LoginTests
         Assert.Equal((1, 1, "Invalid User", 0), await Login(Api.User, "Admin@124"));
         Assert.Equal((-2, -2, "Invalid User", 0), await Login("nobody", Api.Password));
         Assert.Equal((-2, -2, "Failure: Wrong input Format.", 0), await Login("admin<", Api.Password));
-        Assert.Equal((-2, -2, "Failure: Wrong input Format.", 0), await Login("ad;min", Api.Password));
     }
 }

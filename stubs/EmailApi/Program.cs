@@ -1,6 +1,6 @@
 // Stand-in for the outside e-mail API that src/Models/SmtpMail.cs posts to ({EmailApi}api/email/sendemail, an
 // EmailEntity as JSON): instead of sending, it keeps each mail as a JSON file (the entity as received, with the
-// time received) in an outbox folder, and answers the entity as JSON with Delivered, EmailIdOut and responseMessage
+// time received) in an outbox folder, and answers the entity as JSON with EmailIdOut (the mail's number)
 // filled in. SmtpMail reads the answer but does not look into it.
 //
 // Settings: listen port (first argument, else EMAILAPI_PORT, default 8091, on 127.0.0.1) and the outbox folder
@@ -40,9 +40,6 @@ while (true)
             Console.Error.WriteLine($"mail {id} to {mail["ToReceipent"]}: {mail["Subject"]} -> {file}");
             mail.Remove("Received");
             mail["EmailIdOut"] = id;
-            mail["Delivered"] = 1;
-            mail["Failed"] = 0;
-            mail["responseMessage"] = "Success";
             status = 200;
             answer = mail.ToJsonString();
         }

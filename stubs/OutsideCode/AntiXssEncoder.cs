@@ -25,7 +25,6 @@ namespace System.Web.Security.AntiXss
                 Add(lower.HasFlag(LowerCodeCharts.IpaExtensions), 0x250, 0x2AF);
                 Add(lower.HasFlag(LowerCodeCharts.SpacingModifierLetters), 0x2B0, 0x2FF);
                 Add(lower.HasFlag(LowerCodeCharts.CombiningDiacriticalMarks), 0x300, 0x36F);
-                Add(lower.HasFlag(LowerCodeCharts.GreekAndCoptic), 0x370, 0x3FF);
                 Add(lower.HasFlag(LowerCodeCharts.Cyrillic), 0x400, 0x4FF);
                 Add(upperMid.HasFlag(UpperMidCodeCharts.CyrillicExtendedA), 0x2DE0, 0x2DFF);
             }

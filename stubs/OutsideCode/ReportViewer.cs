@@ -1,7 +1,7 @@
 // Stand-in for the ReportViewer control (Microsoft.Reporting.WebForms) and the report server it calls,
 // which no registry here serves. The report server is a renderer, so this plain stand-in renders the
-// named report as one page naming the report and its parameters: PDF when asked for "pdf", else an
-// image in the DeviceInfo's OutputFormat (PNG by default).
+// named report as one page naming the report and its parameters: PDF when asked for "pdf", else a
+// PNG image.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,7 +11,6 @@ using System.Linq;
 using System.Net;
 using System.Security.Principal;
 using System.Text;
-using System.Text.RegularExpressions;
 
 namespace Microsoft.Reporting.WebForms
 {
@@ -90,11 +89,8 @@ namespace Microsoft.Reporting.WebForms
                 fileNameExtension = "pdf";
                 return Pdf(lines);
             }
-            var output = Regex.Match(deviceInfo ?? "", "<OutputFormat>\\s*(\\w+)\\s*</OutputFormat>", RegexOptions.IgnoreCase);
-            string kind = output.Success ? output.Groups[1].Value.ToLowerInvariant() : "png";
-            ImageFormat imageFormat = kind == "gif" ? ImageFormat.Gif : kind == "jpeg" ? ImageFormat.Jpeg : kind == "bmp" ? ImageFormat.Bmp : kind == "tiff" ? ImageFormat.Tiff : ImageFormat.Png;
-            mimeType = "image/" + (imageFormat == ImageFormat.Png ? "png" : kind);
-            fileNameExtension = imageFormat == ImageFormat.Png ? "png" : kind;
+            mimeType = "image/png";
+            fileNameExtension = "png";
             using (var bitmap = new Bitmap(400, 600))
             using (var graphics = Graphics.FromImage(bitmap))
             using (var font = new Font(FontFamily.GenericSansSerif, 12))
@@ -103,7 +99,7 @@ namespace Microsoft.Reporting.WebForms
                 graphics.Clear(Color.White);
                 for (int i = 0; i < lines.Count; i++)
                     graphics.DrawString(lines[i], font, Brushes.Black, 10, 10 + i * 24);
-                bitmap.Save(stream, imageFormat);
+                bitmap.Save(stream, ImageFormat.Png);
                 return stream.ToArray();
             }
         }

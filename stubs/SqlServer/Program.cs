@@ -3,7 +3,7 @@
 //
 // Settings: listen address (first argument, else SQLSERVER_LISTEN, default 127.0.0.1:1433) and the PostgreSQL
 // connection string (second argument, else SQLSERVER_PG, default database dc_aims on 127.0.0.1 as role ralberen).
-// Every call, error and batch is logged to standard error.
+// Every call and error is logged to standard error.
 //   dotnet run --project stubs/SqlServer -- 127.0.0.1:1433 "Host=127.0.0.1;Database=dc_aims;Username=ralberen;Password=ralberen"
 //
 // How a procedure becomes a PostgreSQL function (stubs/db/*.sql follow this):
@@ -28,7 +28,7 @@
 //   SELECT * FROM jsonb_populate_recordset(NULL::wreckerrotation, rotations). An empty table arrives as '[]'.
 // - A PostgreSQL error (RAISE EXCEPTION '...') reaches the caller as a SqlException with its message.
 // - Transactions that SqlClient or EF begin, commit or roll back are BEGIN/COMMIT/ROLLBACK on the connection's
-//   PostgreSQL connection. SQL batches are understood only as SET statements (acknowledged) and "exec name args".
+//   PostgreSQL connection. A SQL batch is refused with an error: the program sends only procedure calls.
 using System.Net;
 using System.Net.Sockets;
 

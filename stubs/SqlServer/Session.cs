@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 using Npgsql;
 using NpgsqlTypes;
 
@@ -87,7 +86,6 @@ sealed class Session(TcpClient client)
                     case 18: PreLogin(); break;
                     case 16: Login(data); break;
                     case 3: Rpc(data); break;
-                    case 1: Batch(data); break;
                     case 14: TransactionManager(data); break;
                     case 6: w.Done(Tds.Done, Tds.DoneAttn); Send(); break;
                     default:
@@ -224,7 +222,7 @@ sealed class Session(TcpClient client)
         while (!r.End)
         {
             int len = r.UShort();
-            string name = len == 0xFFFF ? (r.UShort() == 10 ? "sp_executesql" : "sp_procid") : r.Unicode(len);
+            string name = len == 0xFFFF ? "sp_procid" + r.UShort() : r.Unicode(len);
             r.UShort();   // option flags
             var ps = new List<Param>();
             while (!r.End && r.Data[r.Pos] is not (0xFF or 0xFE or 0x80))
@@ -252,11 +250,6 @@ sealed class Session(TcpClient client)
         {
             string name = proc.Split('.')[^1].Trim('[', ']', '"').ToLowerInvariant();
             Program.Log($"call {proc}({string.Join(", ", ps.Select(p => p.Name + (p.ByRef ? " out" : "") + " " + Show(p.Value)))})");
-            if (name == "sp_executesql" && ps.Count > 0 && ps[0].Value is string sql)
-            {
-                Statement(sql, ps.Skip(2).ToList(), Tds.DoneProc, more);
-                return;
-            }
             var fn = Function.Get(pg, name);
             var inputs = fn.Inputs.ToList();
             var args = new List<(string Name, object Value)>();
@@ -486,46 +479,5 @@ sealed class Session(TcpClient client)
         using var cmd = new NpgsqlCommand(sql, pg);
         cmd.ExecuteNonQuery();
         if (sql == "ROLLBACK") tranId = 0;
-    }
-
-    void Batch(byte[] d)
-    {
-        var r = new TdsReader(d);
-        SkipHeaders(r);
-        string sql = r.Unicode((d.Length - r.Pos) / 2);
-        int mark = w.Length;
-        try { Statement(sql, [], Tds.Done, 0); }
-        catch (SqlError e)
-        {
-            w.Truncate(mark);
-            Program.Log("error: " + e.Message);
-            Error(e);
-            w.Done(Tds.Done, Tds.DoneError);
-        }
-        Send();
-    }
-
-    static readonly Regex exec = new(@"^\s*exec(?:ute)?\s+(?<name>[\w\.\[\]""]+)(?:\s+(?<args>.*?))?\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-    static readonly Regex arg = new(@"\G\s*(?:(?<name>@\w+)\s*=\s*)?(?:N?'(?<str>(?:[^']|'')*)'|(?<var>@\w+)|(?<lit>[^,\s]+))\s*(?:,|$)", RegexOptions.IgnoreCase);
-
-    /// <summary>A SQL batch (or the text of sp_executesql): only what the program sends is understood:
-    /// SET options (acknowledged) and "exec name [args]", whose literal or @parameter arguments are routed as an RPC.</summary>
-    void Statement(string sql, List<Param> ps, byte done, int more)
-    {
-        Program.Log("batch: " + sql.Trim());
-        if (Regex.IsMatch(sql, @"^\s*(SET\s[^;]*;?\s*)+$", RegexOptions.IgnoreCase)) { w.Done(done, more); return; }
-        var m = exec.Match(sql);
-        if (!m.Success) throw new SqlError(50000, "The SQL Server stand-in only runs procedures; it does not understand: " + sql.Trim());
-        var args = new List<Param>();
-        string text = m.Groups["args"].Value;
-        for (var a = arg.Match(text); a.Success && a.Length > 0; a = a.NextMatch())
-        {
-            object v = a.Groups["str"].Success ? a.Groups["str"].Value.Replace("''", "'")
-                : a.Groups["var"].Success ? ps.FirstOrDefault(p => p.Name.Equals(a.Groups["var"].Value, StringComparison.OrdinalIgnoreCase))?.Value
-                : a.Groups["lit"].Value.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null : a.Groups["lit"].Value;
-            args.Add(new Param { Name = a.Groups["name"].Value, Ordinal = args.Count, Type = TdsType.NVarChar(true), Value = v });
-        }
-        Call(m.Groups["name"].Value, args, Tds.DoneMore);
-        w.Done(done, more);
     }
 }

@@ -1,4 +1,4 @@
--- Stand-ins for the SQL Server procedures of dispatch (issue 8): dispatching a tow and its status changes
+-- Stand-ins for the SQL Server procedures of dispatch: dispatching a tow and its status changes
 -- (DispatchController), workflow and tow-module intake (DispatchController, TowModuleController), the CAD
 -- call's readers (CADCall, TowModuleCADCall), drivers (DriverLocationController, DriverRouteController),
 -- wrecker notifications (WreckersController) and the tow rotation (TowRotationController, dbo.SetRotations).

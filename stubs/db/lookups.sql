@@ -1,5 +1,5 @@
 -- Stand-ins for the SQL Server lookup procedures that the list controllers call through DC_AIMSEntities
--- (issue 6): vehicle lookups, the lot layout, dispatch, fee, damage and auction lookups, tow companies
+-- vehicle lookups, the lot layout, dispatch, fee, damage and auction lookups, tow companies
 -- (Load_Wrecker, FI_Save_Wrecker) and the DMV status (GetConfigDetails). Tables and seed rows: schema.sql.
 
 -- FI_Make (MakeController), FI_Model(@Make_Id) (ModelController), FI_Color (ColorController)
