@@ -61,47 +61,35 @@ start_db() {
     done
 }
 
-# Builds and starts the SQL Server stand-in (stubs/SqlServer) on SQL_PORT; it logs every call to $RUN/sqlserver.log.
-start_sqlserver() {
-    dotnet build "$TOP/stubs/SqlServer/SqlServer.csproj" -nologo -v q > "$RUN/sqlserver-build.log" ||
-        { cat "$RUN/sqlserver-build.log"; return 1; }
-    SQLSERVER_LISTEN=127.0.0.1:$SQL_PORT \
-    SQLSERVER_PG="Host=127.0.0.1;Port=$PG_PORT;Database=$PG_DB;Username=ralberen;Password=ralberen" \
-        dotnet "$TOP/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" > "$RUN/sqlserver.log" 2>&1 &
-    echo $! > "$RUN/sqlserver.pid"
-    wait_port "$SQL_PORT"
+# Builds stand-in NAME (stubs/NAME) and starts it with the given arguments; it answers on PORT and logs to
+# $RUN/<name>.log (its build to $RUN/<name>-build.log), with its pid in $RUN/<name>.pid (name in lower case).
+start_stub() {
+    local name=$1 port=$2 log=$RUN/${1,,}
+    shift 2
+    dotnet build "$TOP/stubs/$name/$name.csproj" -nologo -v q > "$log-build.log" || { cat "$log-build.log"; return 1; }
+    dotnet "$TOP/stubs/$name/bin/Debug/net10.0/$name.dll" "$@" > "$log.log" 2>&1 &
+    echo $! > "$log.pid"
+    wait_port "$port"
 }
 
-# Builds and starts the e-mail API stand-in (stubs/EmailApi) on EMAIL_PORT (8091, as Web.config's EmailApi names);
-# it keeps each mail as a file in $RUN/outbox (the tests read it there) and logs to $RUN/emailapi.log.
+# The SQL Server stand-in (stubs/SqlServer) on SQL_PORT logs every call to $RUN/sqlserver.log. The e-mail API stand-in
+# (stubs/EmailApi) on EMAIL_PORT (8091, as Web.config's EmailApi names) keeps each mail as a file in $RUN/outbox (the
+# tests read it there). The SOLDAREX (CAD dispatch) service stand-in (stubs/Cad) on CAD_PORT (8092, as Web.config's
+# client endpoint names) records each request's CAD response in the database.
 EMAIL_PORT=${EMAIL_PORT:-8091}
-start_emailapi() {
-    dotnet build "$TOP/stubs/EmailApi/EmailApi.csproj" -nologo -v q > "$RUN/emailapi-build.log" ||
-        { cat "$RUN/emailapi-build.log"; return 1; }
-    dotnet "$TOP/stubs/EmailApi/bin/Debug/net10.0/EmailApi.dll" "$EMAIL_PORT" "$RUN/outbox" > "$RUN/emailapi.log" 2>&1 &
-    echo $! > "$RUN/emailapi.pid"
-    wait_port "$EMAIL_PORT"
-}
-
-# Builds and starts the SOLDAREX (CAD dispatch) service stand-in (stubs/Cad) on CAD_PORT (8092, as Web.config's client
-# endpoint names); it records each request's CAD response in the database and logs to $RUN/cad.log.
 CAD_PORT=${CAD_PORT:-8092}
-start_cad() {
-    dotnet build "$TOP/stubs/Cad/Cad.csproj" -nologo -v q > "$RUN/cad-build.log" ||
-        { cat "$RUN/cad-build.log"; return 1; }
-    dotnet "$TOP/stubs/Cad/bin/Debug/net10.0/Cad.dll" "$CAD_PORT" \
-        "Host=127.0.0.1;Port=$PG_PORT;Database=$PG_DB;Username=ralberen;Password=ralberen" > "$RUN/cad.log" 2>&1 &
-    echo $! > "$RUN/cad.pid"
-    wait_port "$CAD_PORT"
+start_stubs() {
+    local pg="Host=127.0.0.1;Port=$PG_PORT;Database=$PG_DB;Username=ralberen;Password=ralberen"
+    start_stub SqlServer "$SQL_PORT" "127.0.0.1:$SQL_PORT" "$pg" || return 1
+    start_stub EmailApi "$EMAIL_PORT" "$EMAIL_PORT" "$RUN/outbox" || return 1
+    start_stub Cad "$CAD_PORT" "$CAD_PORT" "$pg"
 }
 
 start_all() {
     stop_all
     mkdir -p "$RUN"
     start_db || return 1
-    start_sqlserver || return 1
-    start_emailapi || return 1
-    start_cad || return 1
+    start_stubs || return 1
     start_web
 }
 
