@@ -12,7 +12,7 @@ namespace RalbeRen.Tests;
 /// </summary>
 public class AccountTests
 {
-    private const string Clerk = "clerk1", ClerkEmail = "clerk1@localhost";
+    private const string Clerk = "clerk1", ClerkEmail = "clerk1+desk@localhost";
 
     private static readonly string Outbox = Environment.GetEnvironmentVariable("OUTBOX")
         ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", "outbox"));
@@ -27,8 +27,12 @@ public class AccountTests
         return (answer, mails);
     }
 
-    private static string Token(JObject mail, string email) =>
-        Regex.Match((string)mail["Body"], @"/FrmResetPassword\.aspx\?E=" + Regex.Escape(email) + "&Token=([^\"<]+)").Groups[1].Value;
+    /// <summary>The address and token of the mail's reset link, read as the reset page reads its query string.</summary>
+    private static (string Email, string Token) ResetLink(JObject mail)
+    {
+        var query = System.Web.HttpUtility.ParseQueryString(Regex.Match((string)mail["Body"], @"/FrmResetPassword\.aspx\?([^""<]+)").Groups[1].Value);
+        return (query["E"], query["Token"]);
+    }
 
     private static Task<JToken> ForgotPassword(string user) => Api.Post("api/Register/SendToken?UserName=" + user, null);
 
@@ -40,7 +44,8 @@ public class AccountTests
         var mail = Assert.Single(mails);
         Assert.Equal("FOR", (string)mail["Code"]);
         Assert.Contains("Dear Cleo Clerk,", (string)mail["Body"]);
-        Assert.NotEmpty(Token(mail, ClerkEmail));
+        Assert.Equal(ClerkEmail, ResetLink(mail).Email);
+        Assert.NotEmpty(ResetLink(mail).Token);
 
         Assert.Equal(-2, (int)await ForgotPassword("nobody"));
     }
@@ -54,7 +59,8 @@ public class AccountTests
         var mail = Assert.Single(mails);
         Assert.Equal("USR", (string)mail["Code"]);
         Assert.Contains("<b>" + Clerk + "</b>", (string)mail["Body"]);
-        Assert.NotEmpty(Token(mail, ClerkEmail));
+        Assert.Equal(ClerkEmail, ResetLink(mail).Email);
+        Assert.NotEmpty(ResetLink(mail).Token);
 
         Assert.Equal(-2, (int)await Api.Post("api/ForgotUsername/SendToken", new { FirstName = "Cleo", LastName = "Clerk", EmailId = "nobody@localhost" }));
     }
@@ -63,10 +69,10 @@ public class AccountTests
     public async Task ResetPasswordSetsTheNewPasswordOnlyForTheMailedToken()
     {
         var (_, sent) = await WithMails(ClerkEmail, () => ForgotPassword(Clerk));
-        string token = Token(Assert.Single(sent), ClerkEmail);
+        var (email, token) = ResetLink(Assert.Single(sent));
         string password = "Clerk@" + Random.Shared.Next(1000, 9999);
         Task<JToken> Reset(string t) =>
-            Api.Post($"api/ResetPassword/ResetPwd?EmailId={ClerkEmail}&Password={password}&Token={Uri.EscapeDataString(t)}", null);
+            Api.Post($"api/ResetPassword/ResetPwd?EmailId={Uri.EscapeDataString(email)}&Password={password}&Token={Uri.EscapeDataString(t)}", null);
 
         Assert.Equal(-1, (int)await Reset(token + "x"));
         var (answer, mails) = await WithMails(ClerkEmail, () => Reset(token));
@@ -92,12 +98,12 @@ public class AccountTests
         string email = $"complainer{Guid.NewGuid():N}@localhost";
         var (answer, mails) = await WithMails(email, () => Api.Post("api/complaint/SaveComplaintDetails", new
         {
-            Complaint_Type_Id = 1, Name = "Cora Complainer", Email = email, Phone = "555-0199",
+            Complaint_Type_Id = 1, Name = "Cora & Cal Complainer", Email = email, Phone = "555-0199",
             ComplaintDate = "2026-01-02 10:00", Description = "Towed from my own driveway"
         }));
         Assert.True((int)answer["Id"] > 0);
         Assert.Equal("Success", (string)answer["result"]);
-        Assert.Contains("Dear Cora Complainer,", (string)Assert.Single(mails)["Body"]);
+        Assert.Contains("Dear Cora &amp; Cal Complainer,", (string)Assert.Single(mails)["Body"]);
     }
 
     [Fact]

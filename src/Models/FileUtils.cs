@@ -58,8 +58,8 @@ namespace RalbeRen.Models
         }
 
         /// <summary>
-        /// Writes bits to root\RecordId\LocalFile, creating the record folder if needed. Any
-        /// failure, including a rejected path, returns silently with nothing written.
+        /// Writes bits to root\RecordId\LocalFile, creating the record folder if needed. A rejected
+        /// path returns with nothing written; any other failure throws to the caller.
         /// </summary>
         public void SaveBytesInSharedFolder(byte[] bits, string LocalFile, string RecordId)
         {
@@ -98,6 +98,7 @@ namespace RalbeRen.Models
             }
             catch (Exception exc)
             { 
+                throw;
             }
         }
 
@@ -118,9 +119,10 @@ namespace RalbeRen.Models
         /// </summary>
         public void CleanImages(string folder)
         {
-            // GetSharedFilePath returns null on failure, so GetFiles throws here and the procedure
-            // below never runs.
-            string[] allFiles = System.IO.Directory.GetFiles(GetSharedFilePath(folder));
+            // GetSharedFilePath returns null on failure; then no file is listed and only the
+            // procedure below runs.
+            string sharedPath = GetSharedFilePath(folder);
+            string[] allFiles = sharedPath == null ? new string[0] : System.IO.Directory.GetFiles(sharedPath);
             foreach (var item in allFiles)
             {
                 FileInfo fileInfo = new FileInfo(item);

@@ -100,8 +100,7 @@ namespace RalbeRen.Models
                 MailText = template.Body;
                 MailSubjectexpirydays = template.Subject;
                 string RootUrl = ConfigurationManager.AppSettings["WebRootHome"];
-                // Email and Token are added to the query string without URL encoding.
-                string Link = RootUrl + "/FrmResetPassword.aspx?E=" + Email + "&Token=" + Token;
+                string Link = RootUrl + "/FrmResetPassword.aspx?E=" + HttpUtility.UrlEncode(Email) + "&Token=" + HttpUtility.UrlEncode(Token);
                 MailSubjectexpirydays = MailSubjectexpirydays.Replace("{FirstName}", Firstname);
                 MailSubjectexpirydays = MailSubjectexpirydays.Replace("{ServiceManager}", AppName);
                 MailText = MailText.Replace("{FirstLastName}", Firstname + " " + Lastname);
@@ -194,7 +193,7 @@ namespace RalbeRen.Models
                 
                 MailSubjectexpirydays = template.Subject;
                 string RootUrl = ConfigurationManager.AppSettings["WebRootHome"];
-                string Link = RootUrl + "/FrmResetPassword.aspx?E=" + Email + "&Token=" + Token;
+                string Link = RootUrl + "/FrmResetPassword.aspx?E=" + HttpUtility.UrlEncode(Email) + "&Token=" + HttpUtility.UrlEncode(Token);
                 MailSubjectexpirydays = MailSubjectexpirydays.Replace("{FirstName}", Firstname);
                 MailSubjectexpirydays = MailSubjectexpirydays.Replace("{ServiceManager}", AppName);
                 MailText = MailText.Replace("{FirstLastName}", Firstname + " " + Lastname);
@@ -236,7 +235,7 @@ namespace RalbeRen.Models
                 string MailText = string.Empty;
                 string MailSubject = string.Empty;
                 MailSubject = "FindMyTowedCar";
-                MailText = "Dear " + Name + ",<br><br>";
+                MailText = "Dear " + HttpUtility.HtmlEncode(Name) + ",<br><br>";
                 MailText += "Your Request has been successfully created.<br>";
                 MailText += "Your request will be processed soon.<br><br>";
                 MailText += "Thanking You";
@@ -274,8 +273,8 @@ namespace RalbeRen.Models
         }
 
         /// <summary>
-        /// Blocks until the POST finishes, waiting up to three minutes. Network errors and a
-        /// missing EmailApi setting throw to the caller.
+        /// Blocks until the POST finishes, waiting up to three minutes. Network errors, an error
+        /// status from the mail service and a missing EmailApi setting throw to the caller.
         /// </summary>
         private void SendEmailApi(EmailEntity entity)
         {
@@ -287,6 +286,7 @@ namespace RalbeRen.Models
             client.Timeout = TimeSpan.FromMinutes(3);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             var requestInfo = client.PostAsJsonAsync("api/email/sendemail", entity);
+            requestInfo.Result.EnsureSuccessStatusCode();
             string resultContent = requestInfo.Result.Content.ReadAsStringAsync().Result;
         }
     }

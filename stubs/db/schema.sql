@@ -52,7 +52,7 @@ WHERE u.user_id = 1 ON CONFLICT DO NOTHING;
 SELECT setval(pg_get_serial_sequence('users', 'user_id'), GREATEST((SELECT max(user_id) FROM users), 1));
 -- User 5, a release clerk, is the one the account tests (forgot password, forgot user name, reset) change.
 INSERT INTO users (user_id, user_name, password, email, first_name, last_name, role_id, wrecker_id)
-SELECT 5, 'clerk1', u.password, 'clerk1@localhost', 'Cleo', 'Clerk', 6, 0 FROM users u WHERE u.user_id = 1
+SELECT 5, 'clerk1', u.password, 'clerk1+desk@localhost', 'Cleo', 'Clerk', 6, 0 FROM users u WHERE u.user_id = 1
 ON CONFLICT DO NOTHING;
 
 -- Select_control_data_ByRole (user's role + page)
