@@ -82,8 +82,9 @@ namespace RalbeRen
                     }
                     else if (requestRoute != "")
                     {
-                        //var token for Authentication.
-                        string apiUser = token.First();
+                        //var token for Authentication: user name and password, as for Register.
+                        string[] apiToken = token.First().Split(':');
+                        string apiUser = apiToken[0];
                         bool boolresults = false;
                         string connection = ConfigurationManager.ConnectionStrings["UploadConnection"].ConnectionString;
                         DataTable result = new DataTable();
@@ -94,7 +95,7 @@ namespace RalbeRen
                             sa.SelectCommand.CommandType = CommandType.StoredProcedure;
                             sa.SelectCommand.Parameters.Add("@Username", SqlDbType.VarChar).Value = apiUser;
                             sa.Fill(result);
-                            if (result.Rows.Count == 0)
+                            if (result.Rows.Count == 0 || apiToken.Length != 2 || !Crypto.VerifyHashedPassword(result.Rows[0]["password"].ToString(), apiToken[1]))
                             {
                                 log.Info("Authentication Failure1");
                                 log.Info("APPID:" + apiUser);
@@ -130,7 +131,7 @@ namespace RalbeRen
             HttpResponseMessage response = new HttpResponseMessage();
             response = request.CreateResponse(HttpStatusCode.BadRequest);
             response.Content = new StringContent(message);
-            return base.SendAsync(request, cancellationToken).ContinueWith(task => response);
+            return Task.FromResult(response);
         }
     }
 }

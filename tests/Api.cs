@@ -12,6 +12,8 @@ public static class Api
 {
     public const string User = "admin";
     public const string Password = "Admin@123";
+    /// <summary>The CorpusAuth header every request carries: user name and password.</summary>
+    public const string Auth = User + ":" + Password;
 
     private static readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false })
     {
@@ -19,7 +21,7 @@ public static class Api
         Timeout = TimeSpan.FromMinutes(3)
     };
 
-    public static async Task<HttpResponseMessage> Send(HttpMethod method, string path, object body = null, string auth = User)
+    public static async Task<HttpResponseMessage> Send(HttpMethod method, string path, object body = null, string auth = Auth)
     {
         var request = new HttpRequestMessage(method, path);
         if (auth != null) request.Headers.TryAddWithoutValidation("CorpusAuth", auth);
@@ -27,9 +29,9 @@ public static class Api
         return await client.SendAsync(request);
     }
 
-    public static async Task<JToken> Get(string path, string auth = User) => await Json(await Send(HttpMethod.Get, path, null, auth));
+    public static async Task<JToken> Get(string path, string auth = Auth) => await Json(await Send(HttpMethod.Get, path, null, auth));
 
-    public static async Task<JToken> Post(string path, object body, string auth = User) => await Json(await Send(HttpMethod.Post, path, body, auth));
+    public static async Task<JToken> Post(string path, object body, string auth = Auth) => await Json(await Send(HttpMethod.Post, path, body, auth));
 
     public static async Task<JToken> Json(HttpResponseMessage response)
     {

@@ -13,15 +13,17 @@ public class AuthTests
     }
 
     [Fact]
-    public async Task AnUnknownUserNameIsRefused()
+    public async Task EveryRequestNeedsAKnownUserAndItsRightPassword()
     {
-        Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Get, "api/values", "nobody"));
+        Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Get, "api/values", "nobody:" + Api.Password));
+        Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Get, "api/values", Api.User));
+        Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Get, "api/values", Api.User + ":Admin@124"));
     }
 
     [Fact]
     public async Task RegisterNeedsTheUserAndItsRightPassword()
     {
-        var (_, passed) = await Call(HttpMethod.Post, "api/Register", Api.User + ":" + Api.Password);
+        var (_, passed) = await Call(HttpMethod.Post, "api/Register", Api.Auth);
         Assert.DoesNotContain("Authorization-Token", passed);
         Assert.Equal((HttpStatusCode.BadRequest, "Invalid Authorization-Token"), await Call(HttpMethod.Post, "api/Register", Api.User + ":Admin@124"));
         Assert.Equal((HttpStatusCode.BadRequest, "Missing Authorization-Token"), await Call(HttpMethod.Post, "api/Register", Api.User));

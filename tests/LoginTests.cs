@@ -4,11 +4,9 @@ namespace RalbeRen.Tests;
 
 public class LoginTests
 {
-    private const string RegisterAuth = Api.User + ":" + Api.Password;
-
     private static async Task<(int UserId, int RoleId, string Message, int WreckerId)> Login(string user, string password)
     {
-        var reg = await Api.Post("api/Register", new { UserName = user, Password = password, Pin = 1234 }, RegisterAuth);
+        var reg = await Api.Post("api/Register", new { UserName = user, Password = password, Pin = 1234 });
         return ((int)reg["UserId"], (int)reg["RoleId"], (string)reg["Message"], (int)reg["WreckerId"]);
     }
 
@@ -21,7 +19,7 @@ public class LoginTests
     [Fact]
     public async Task LoginIsRefusedForAWrongPasswordAnUnknownUserAndAWrongInput()
     {
-        Assert.Equal((1, 1, "Invalid User", 0), await Login(Api.User, "Admin@124"));
+        Assert.Equal((-2, -2, "Invalid User", 0), await Login(Api.User, "Admin@124"));
         Assert.Equal((-2, -2, "Invalid User", 0), await Login("nobody", Api.Password));
         Assert.Equal((-2, -2, "Failure: Wrong input Format.", 0), await Login("admin<", Api.Password));
     }

@@ -197,7 +197,7 @@ namespace RalbeRen.Controllers
         public Status POST([Required(AllowEmptyStrings = false)] List<RalbeRen.Models.Schedule_Auction> SA)
         {
             Status sts = null;
-            if (SA.Count > 0)
+            if (SA != null && SA.Count > 0)
             {
                 Schedule_Auction AD = new Schedule_Auction();
                 //Code to Encode starts
@@ -210,9 +210,11 @@ namespace RalbeRen.Controllers
                     DC_AIMSEntities _entities = new DC_AIMSEntities();
                     try
                     {
+                        // Saved under the signed-in user, whatever user id the body holds.
+                        int userId = _entities.Mob_ValidateUser(User.Identity.Name).First().User_Id;
                         foreach (Schedule_Auction t in SA)
                         {
-                            _entities.FI_SaveAuctionSchedule(t.AuctionId, t.TowingId, t.AuctionDate, t.SaleNum, t.UserId, t.ConditionId);
+                            _entities.FI_SaveAuctionSchedule(t.AuctionId, t.TowingId, t.AuctionDate, t.SaleNum, userId, t.ConditionId);
                         }
                         sts = new Status(1, "Success");
                     }
@@ -310,7 +312,7 @@ namespace RalbeRen.Controllers
                     list.Add(AD);
                 }
             }
-            catch (Exception ex) { string m = ex.Message; }
+            catch (Exception ex) { string m = ex.Message; throw; }
 
           
 

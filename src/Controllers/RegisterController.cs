@@ -43,7 +43,7 @@ namespace RalbeRen.Controllers
                     }
                     else
                     {
-                        Reg = new RegUser(u.UserId, u.RoleId, "Invalid User", u.WreckerId);
+                        Reg = new RegUser(-2, -2, "Invalid User", 0);
                     }
                 }
                 else

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Mvc;
@@ -38,6 +39,7 @@ namespace RalbeRen.Controllers
         public List<SelectRequestNotification_Result> GetWreckerNotification(int UserId)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
+            if (UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
             List<SelectRequestNotification_Result> notif = _dbContext.SelectRequestNotification(UserId).ToList();
             return notif;
         }
@@ -49,7 +51,7 @@ namespace RalbeRen.Controllers
         public void UpdateRequestNotification(NotificationObj obj)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
-
+            if (obj.UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
             _dbContext.UpdateRequestNotification(obj.RequestDetaiId, obj.UserId);
 
         }
@@ -61,7 +63,7 @@ namespace RalbeRen.Controllers
         public void UpdateNotesNotification(NotificationObj obj)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
-
+            if (obj.UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
             _dbContext.UpdateNotesNotification(obj.RequestDetaiId, obj.UserId);
 
         }

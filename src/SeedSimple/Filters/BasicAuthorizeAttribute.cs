@@ -70,6 +70,8 @@ namespace SeedSimple.Filters
                             string[] credentials = GetCredentials(authInfo);
                             string uname = credentials[0];
                             string pwd = credentials[1];
+                            username = uname;
+                            password = pwd;
 
                             result = true;
                         }
@@ -123,7 +125,8 @@ namespace SeedSimple.Filters
 
                 if (authType == AuthType.basic)
                 {
-                    if (username == "admin" && password == "admin")
+                    var user = new RalbeRen.DC_AIMSEntities().Mob_ValidateUser(username).FirstOrDefault();
+                    if (user != null && System.Web.Helpers.Crypto.VerifyHashedPassword(user.password, password))
                     {
                         StringBuilder strError = new StringBuilder();
                         strError.Append("Date/Time of Exception :" + DateTime.Now.ToString());
