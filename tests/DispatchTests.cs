@@ -5,6 +5,10 @@ namespace RalbeRen.Tests;
 
 public class DispatchTests
 {
+    /// <summary>The CAD stand-in's log of the requests it took: CAD_LOG, else the start command's .run/cad.log.</summary>
+    private static readonly string CadLog = Environment.GetEnvironmentVariable("CAD_LOG")
+        ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", "cad.log"));
+
     private static async Task<JToken> Dispatch(int dispatchId) => (await Api.Get($"api/Dispatch?id={dispatchId}&UserId=1")).Single();
 
     private static async Task<JToken> Search(string tag) => (await Api.Get(
@@ -146,6 +150,21 @@ public class DispatchTests
         Assert.Equal((string)answer["TCN"], (string)tow["TCN"]);
         Assert.Equal("Dispatched", (string)tow["Status"]);
         Assert.Equal("Ace Towing", (string)tow["WreckerName"]);
+        Assert.Single(File.ReadAllLines(CadLog), l => l.Contains($" NEWTOW tow {(int)tow["Towing_Id"]} "));
+    }
+
+    [Fact]
+    public async Task ATowModuleTowWithoutTheOptionalStateAndYearIsSentToCad()
+    {
+        string tag = Flows.NewVehicle().Tag;
+        var tmt = JObject.FromObject(TowModuleTow(tag));
+        tmt.Remove("LicensePlateState");
+        tmt.Remove("Year");
+
+        var response = await Api.Send(HttpMethod.Post, "api/TowModule/todlms", tmt);
+
+        Assert.Equal(201, (int)response.StatusCode);
+        Assert.Equal((string)JToken.Parse(await response.Content.ReadAsStringAsync())["TCN"], (string)(await Search(tag))["TCN"]);
     }
 
     [Fact]
@@ -192,18 +211,21 @@ public class DispatchTests
         int id = (int)(await Flows.DispatchTow("Call the owner first"))["StatusId"];
         JToken Notice(JToken list) => list.SingleOrDefault(n => (int)n["DispatchId"] == id);
 
-        var notice = Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2"));
-        Assert.Null(Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=3")));
-        await Api.Send(HttpMethod.Post, "api/Wrecker/UpdateRequestNotification", new { RequestDetaiId = (int)notice["RequestId"], UserId = 2 });
-        var read = Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2"));
-        await Api.Send(HttpMethod.Post, "api/Wrecker/UpdateNotesNotification", new { RequestDetaiId = (int)notice["RequestId"], UserId = 2 });
+        const string driver1 = "driver1:" + Api.Password;
+        var notice = Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2", driver1));
+        Assert.Null(Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=3", "driver2:" + Api.Password)));
+        Assert.Equal(403, (int)(await Api.Send(HttpMethod.Get, "api/Wreckers/GetWreckerNotification?UserId=2")).StatusCode);
+        Assert.Equal(403, (int)(await Api.Send(HttpMethod.Post, "api/Wrecker/UpdateRequestNotification", new { RequestDetaiId = (int)notice["RequestId"], UserId = 2 })).StatusCode);
+        await Api.Send(HttpMethod.Post, "api/Wrecker/UpdateRequestNotification", new { RequestDetaiId = (int)notice["RequestId"], UserId = 2 }, driver1);
+        var read = Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2", driver1));
+        await Api.Send(HttpMethod.Post, "api/Wrecker/UpdateNotesNotification", new { RequestDetaiId = (int)notice["RequestId"], UserId = 2 }, driver1);
 
         Assert.True((bool)notice["ShowNotification"]);
         Assert.Equal("Requested", (string)notice["Status"]);
         Assert.Equal("Call the owner first", (string)notice["SNote"]);
         Assert.False((bool)read["ShowNotification"]);
         Assert.Equal("Call the owner first", (string)read["SNote"]);
-        Assert.Null(Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2")));
+        Assert.Null(Notice(await Api.Get("api/Wreckers/GetWreckerNotification?UserId=2", driver1)));
     }
 
     [Fact]
@@ -217,6 +239,7 @@ public class DispatchTests
         });
 
         Assert.True(rrId > 0);
+        Assert.Equal(500, (int)(await Api.Send(HttpMethod.Post, "api/TowRotation", new object[0])).StatusCode);
         var wreckers = await Api.Get($"api/TowRotation?WreckerType=&ZoneId=2&RRId={rrId}&Mode=1");
         Assert.Equal(new[] { 3, 1 }, wreckers.Select(w => (int)w["WreckerId"]));
         Assert.Equal(new[] { 1, 2 }, wreckers.Select(w => (int)w["RotationOrder"]));

@@ -197,6 +197,7 @@ public class ReceivingTests
 
         var saved = await Api.Post("tow/SaveTowDetails", new { LicensePlate = "PUB1", SystemId = 2, StorageStatus = "Towed", Vin = "PUBVIN1", Year = 2018, Make = "Honda", TowingId = id });
         Assert.Equal("Success", (string)saved["result"]);
+        Assert.True((int)saved["Id"] > 0);
 
         Assert.Equal("Success", (string)(await Api.Get($"tow/UpdateTowingStatus?TowingId={id}&Status=1&SystemId=2&Date=01/02/2024"))["result"]);
         var wrongDate = await Api.Send(HttpMethod.Get, $"tow/UpdateTowingStatus?TowingId={id}&Status=1&SystemId=2&Date=notadate");

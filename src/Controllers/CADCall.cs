@@ -67,9 +67,9 @@ public class CADCall
             DataColumn[] Coln2 = new[] { AddressTowedFrom2, Make2, Model2, TCN2, VehicleTag2, VehicleVIN2, VehicleYear2};
             DataTable dt2 = new DataTable();
             dt2.Columns.AddRange(Coln2);
-            DataRow dr = dt1.NewRow();
             foreach (var TowDetails in tow)
             {
+                DataRow dr = dt1.NewRow();
                 dr[AddressTowedFrom1] = Convert.ToString(TowDetails.Towed_Street_Name);
                 dr[Make1] = Convert.ToString(TowDetails.Make_Id);
                 dr[Model1] = Convert.ToString(TowDetails.Model_Id);
@@ -130,7 +130,7 @@ public class CADCall
                 DC_AIMSEntities dbContext = new DC_AIMSEntities();
                 if (dbContext == null)
                     log.Error("dbContext is null");
-                var _dsDispatch = dbContext.Mob_SP_Get_DispatchTow(VD.TowingId);
+                var _dsDispatch = dbContext.Mob_SP_Get_DispatchTow(VD.TowingId).ToList();
                 if (_dsDispatch == null)
                     log.Error("_dsDispatch is null");
                 // unitId carries over from one dispatch row to the next. It changes only when a
@@ -236,7 +236,7 @@ public class CADCall
                         // record its response before that response is read.
                         System.Threading.Thread.Sleep(5000);
                         var dt = new DataSet();
-                        if (WSID > 0)
+                        if (intCallWS > 0)
                         {
                             var _dsCADResponse = dbContext.Mob_CAD_Get_CADResponse(intCallWS).ToList();
                             if (_dsCADResponse == null)

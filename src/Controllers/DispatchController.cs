@@ -218,6 +218,7 @@ namespace RalbeRen.Controllers
             catch (Exception ex)
             {
                 objReq.Clear();
+                throw;
             }
             return objReq;
         }

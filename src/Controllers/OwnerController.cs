@@ -17,7 +17,7 @@ namespace RalbeRen.Controllers
     {
         public WebBrowser webBrowser1;
         public int j = 0;
-        static string returnmessage;
+        string returnmessage;
         public int sid = 0;
         public int TowId = 0;
         public string Vin;
@@ -472,6 +472,7 @@ namespace RalbeRen.Controllers
             {
 
                 int pFrom = response.IndexOf("YR:");
+                if (pFrom < 0) return "";
                 return response.Substring(pFrom + 3, 4);
             }
             catch
@@ -485,6 +486,7 @@ namespace RalbeRen.Controllers
             {
 
                 int pFrom = response.IndexOf("MAK:");
+                if (pFrom < 0) return "";
                 return response.Substring(pFrom + 4, 4);
             }
             catch
@@ -497,6 +499,7 @@ namespace RalbeRen.Controllers
             try
             {
                 int pFrom = response.IndexOf("MODL:");
+                if (pFrom < 0) return "";
                 return response.Substring(pFrom + 5, 3);
             }
             catch

@@ -55,7 +55,7 @@ namespace RalbeRen.Controllers
 
             if (result > 0)
             {
-                ThisObjRes.Id = Id;
+                ThisObjRes.Id = result;
                 ThisObjRes.result = "Success";
                 return Request.CreateResponse(HttpStatusCode.OK, ThisObjRes);
             }

@@ -162,6 +162,7 @@ namespace RalbeRen.Controllers
                                 break;
                         }
                         req.SOLDAREXData = data;
+                        if (data.EventTypeCode == "NEWTOW" && refId > 0) break;   //No new event for CAD: the accepted new tow is not sent again
                         try
                         {
                             int reqResp = 0;
@@ -169,10 +170,10 @@ namespace RalbeRen.Controllers
 
                             if (reqResp > 0)
                             {
-                                RelocTowToClose = false;
                                 string TempTCN;
                                 if (GetCADResponse(reqResp, VD.TowingId, out TempTCN, out UnitStat, out errMsg))
                                 {
+                                    RelocTowToClose = RelocTowToClose && UnitStat.ToLower().Equals("transport");   //Close once CAD has the unit in transport
                                     if (req.SOLDAREXData.EventTypeCode == "RELOCTOW")
                                     {
                                         errMsg = "Vehicle Transported Successfully. Event Updated in CAD.";
@@ -192,6 +193,7 @@ namespace RalbeRen.Controllers
                                 }
                                 else
                                 {
+                                    RelocTowToClose = false;
                                     if (req.SOLDAREXData.EventTypeCode == "RELOCTOW")
                                     {
                                         errMsg = "Vehicle Transport failed in CAD.";
@@ -213,6 +215,7 @@ namespace RalbeRen.Controllers
                             }
                             else
                             {
+                                RelocTowToClose = false;
                                 errMsg = "Vehicle Received Successfully and Error in CAD Request. Try again Later";
                                 log.Error(errMsg);
                             }
@@ -220,6 +223,7 @@ namespace RalbeRen.Controllers
                         }
                         catch (Exception ex)
                         {
+                            RelocTowToClose = false;
                             errMsg = "Vehicle Received Successfully and Error in CAD Request. Try again Later";
                             log.Error(errMsg + ex.Message + ex.StackTrace);
                         }

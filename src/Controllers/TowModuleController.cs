@@ -394,7 +394,7 @@ namespace RalbeRen.Controllers
                     VehicleDetails vd = new VehicleDetails();
                 
                     vd.ColorId = carColorId;
-                    vd.LicenseStateId = (int)tagStateId;
+                    vd.LicenseStateId = tagStateId;
                     vd.MakeId = carMake;
                     vd.ModelId = carModel;
                     vd.StorageId = null;
@@ -402,7 +402,7 @@ namespace RalbeRen.Controllers
                     vd.Tcn = null;
                     vd.TowedFrom = tmt.TowFromLocation;
                     vd.Vin = tmt.VIN;
-                    vd.Year = tmt.Year.ToString();
+                    vd.Year = Convert.ToString(tmt.Year);
                     vd.UserId = (int)craneOperatorId;
                     vd.TowingId = TowingId;
 
