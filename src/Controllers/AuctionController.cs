@@ -45,6 +45,7 @@ namespace RalbeRen.Controllers
                 catch (Exception ex)
                 {
                     string m = ex.Message;
+                    throw;
                 }
 
                 return list;
@@ -201,6 +202,7 @@ namespace RalbeRen.Controllers
                 catch (Exception ex)
                 {
                     string m = ex.Message;
+                    throw;
                 }
 
                 return list;
@@ -229,6 +231,7 @@ namespace RalbeRen.Controllers
                 catch (Exception ex)
                 {
                     string m = ex.Message;
+                    throw;
                 }
 
                 return list;

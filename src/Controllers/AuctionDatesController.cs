@@ -29,7 +29,7 @@ namespace RalbeRen.Controllers
                     ));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
 
 

@@ -32,7 +32,7 @@ namespace RalbeRen.Controllers
                     ));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
 
 

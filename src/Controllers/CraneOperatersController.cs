@@ -63,6 +63,7 @@ namespace RalbeRen.Controllers
             }
             catch (Exception)
             {
+                throw;
             }
             return objCraneOperatorsList;
         }

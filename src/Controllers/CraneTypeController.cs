@@ -26,6 +26,7 @@ namespace RalbeRen.Controllers
             }
             catch (Exception)
             {
+                throw;
             }
             return objcarnetypelist;
         }

@@ -48,6 +48,7 @@ namespace RalbeRen.Controllers
             }
             catch (Exception)
             {
+                throw;
             }
             return obj;
         }

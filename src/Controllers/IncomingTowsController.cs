@@ -37,6 +37,7 @@ namespace RalbeRen.Controllers
             catch (Exception Ex)
             {
 
+                throw;
             }
             return tows;
         }

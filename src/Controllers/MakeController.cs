@@ -30,6 +30,7 @@ namespace RalbeRen.Controllers
             catch (Exception Ex)
             {
 
+                throw;
             }
             return makeList;
         }

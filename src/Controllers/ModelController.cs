@@ -61,6 +61,7 @@ namespace RalbeRen.Controllers
             catch (Exception Ex)
             {
 
+                throw;
             }
             return modelList;
         }

@@ -61,7 +61,7 @@ namespace RalbeRen.Controllers
                        ));
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
             return _Details;
         }
         [HttpGet]

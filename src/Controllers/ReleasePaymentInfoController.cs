@@ -157,7 +157,7 @@ namespace RalbeRen.Controllers
                 }
             }
 
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return PaymentDetail;
         }
     }

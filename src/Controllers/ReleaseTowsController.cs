@@ -29,7 +29,7 @@ namespace RalbeRen.Controllers
                     LstReleaseTow.Add(new Release_Tows(-2, "", "", "", "", "", "", "", "No Record Found"));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return LstReleaseTow;
         }
@@ -140,7 +140,7 @@ namespace RalbeRen.Controllers
                 }
 
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return Releaseinfo;
         }
@@ -207,7 +207,7 @@ namespace RalbeRen.Controllers
                     });
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return lstFees;
         }

@@ -33,7 +33,7 @@ namespace RalbeRen.Controllers
 
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return vehicleDetails;
         }
 
@@ -53,7 +53,7 @@ namespace RalbeRen.Controllers
                 }
 
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
         }
 

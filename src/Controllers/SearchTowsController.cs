@@ -32,7 +32,7 @@ namespace RalbeRen.Controllers
                     details.Add(new Search_Tows(-2, "No Record Found", "", "", "", "", "", "", "", "", "", "", "", "", "", "","",""));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
         }
 

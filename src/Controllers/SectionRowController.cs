@@ -41,7 +41,7 @@ namespace RalbeRen.Controllers
                 }
 
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
         }
     }

@@ -23,7 +23,7 @@ namespace RalbeRen.Controllers
                     details.Add(new Special_Event(result.Special_Event_Id, result.Description));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
         }
     }

@@ -47,7 +47,7 @@ namespace RalbeRen.Controllers
                     details.Add(new Models.States(-2, "Failure: Wrong input Format."));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
         }
     }

@@ -23,7 +23,7 @@ namespace RalbeRen.Controllers
                     details.Add(new Storage_Lot(result.Storage_Id, result.Location_Name));
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return details;
 
         }

@@ -129,6 +129,7 @@ namespace RalbeRen.Controllers
                 catch (Exception ex)
                 {
                     string str = ex.Message;
+                    throw;
                 }
                 return returnVal;
             }

@@ -25,6 +25,7 @@ public class TowingReasonsController : ApiController
             }
             catch (Exception)
             {
+                throw;
             }
             return lstOut;
         }

@@ -25,6 +25,7 @@ namespace RalbeRen.Controllers
             catch(Exception)
             {
                 
+                throw;
             }
             return units;
         }
