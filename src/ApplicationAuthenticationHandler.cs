@@ -103,7 +103,8 @@ namespace RalbeRen
                             }
 
                             var claim = new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", apiUser);
-                            var identity = new ClaimsIdentity(new Claim[] { claim }, "Username");
+                            var userId = new Claim(ClaimTypes.NameIdentifier, result.Rows[0]["User_Id"].ToString());
+                            var identity = new ClaimsIdentity(new Claim[] { claim, userId }, "Username");
                             var principal = new ClaimsPrincipal(identity);
                             Thread.CurrentPrincipal = principal;                            
                             if (HttpContext.Current != null) { HttpContext.Current.User = principal; }
@@ -125,9 +126,6 @@ namespace RalbeRen
 
         private Task<HttpResponseMessage> requestCancel(HttpRequestMessage request, CancellationToken cancellationToken, string message)
         {
-            var cts = new CancellationTokenSource();
-            cancellationToken = cts.Token;
-            cts.Cancel();
             HttpResponseMessage response = new HttpResponseMessage();
             response = request.CreateResponse(HttpStatusCode.BadRequest);
             response.Content = new StringContent(message);

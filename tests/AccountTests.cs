@@ -14,8 +14,7 @@ public class AccountTests
 {
     private const string Clerk = "clerk1", ClerkEmail = "clerk1+desk@localhost";
 
-    private static readonly string Outbox = Environment.GetEnvironmentVariable("OUTBOX")
-        ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", "outbox"));
+    private static readonly string Outbox = Api.RunPath("OUTBOX", "outbox");
 
     /// <summary>Runs the job; answers its answer and the mails to <paramref name="to"/> it left in the outbox.</summary>
     private static async Task<(JToken Answer, JObject[] Mails)> WithMails(string to, Func<Task<JToken>> job)

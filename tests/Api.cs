@@ -33,6 +33,10 @@ public static class Api
 
     public static async Task<JToken> Post(string path, object body, string auth = Auth) => await Json(await Send(HttpMethod.Post, path, body, auth));
 
+    /// <summary>A stand-in's output: the path in <paramref name="variable"/>, else <paramref name="name"/> in the start command's .run folder.</summary>
+    public static string RunPath(string variable, string name) => Environment.GetEnvironmentVariable(variable)
+        ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", name));
+
     public static async Task<JToken> Json(HttpResponseMessage response)
     {
         string text = await response.Content.ReadAsStringAsync();

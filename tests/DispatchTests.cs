@@ -6,8 +6,7 @@ namespace RalbeRen.Tests;
 public class DispatchTests
 {
     /// <summary>The CAD stand-in's log of the requests it took: CAD_LOG, else the start command's .run/cad.log.</summary>
-    private static readonly string CadLog = Environment.GetEnvironmentVariable("CAD_LOG")
-        ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", ".run", "cad.log"));
+    private static readonly string CadLog = Api.RunPath("CAD_LOG", "cad.log");
 
     private static async Task<JToken> Dispatch(int dispatchId) => (await Api.Get($"api/Dispatch?id={dispatchId}&UserId=1")).Single();
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Security.Claims;
 using System.Web;
 using System.Web.Http;
 using System.Web.Security.AntiXss;
@@ -211,7 +212,7 @@ namespace RalbeRen.Controllers
                     try
                     {
                         // Saved under the signed-in user, whatever user id the body holds.
-                        int userId = _entities.Mob_ValidateUser(User.Identity.Name).First().User_Id;
+                        int userId = int.Parse(((ClaimsPrincipal)User).FindFirst(ClaimTypes.NameIdentifier).Value);
                         foreach (Schedule_Auction t in SA)
                         {
                             _entities.FI_SaveAuctionSchedule(t.AuctionId, t.TowingId, t.AuctionDate, t.SaleNum, userId, t.ConditionId);

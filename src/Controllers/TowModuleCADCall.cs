@@ -163,6 +163,8 @@ namespace RalbeRen.Controllers
                         }
                         req.SOLDAREXData = data;
                         if (data.EventTypeCode == "NEWTOW" && refId > 0) break;   //No new event for CAD: the accepted new tow is not sent again
+                        bool closeAfterReloc = RelocTowToClose;
+                        RelocTowToClose = false;   //Only an accepted relocate goes on to the close
                         try
                         {
                             int reqResp = 0;
@@ -173,7 +175,7 @@ namespace RalbeRen.Controllers
                                 string TempTCN;
                                 if (GetCADResponse(reqResp, VD.TowingId, out TempTCN, out UnitStat, out errMsg))
                                 {
-                                    RelocTowToClose = RelocTowToClose && UnitStat.ToLower().Equals("transport");   //Close once CAD has the unit in transport
+                                    RelocTowToClose = closeAfterReloc && UnitStat.ToLower().Equals("transport");   //Close once CAD has the unit in transport
                                     if (req.SOLDAREXData.EventTypeCode == "RELOCTOW")
                                     {
                                         errMsg = "Vehicle Transported Successfully. Event Updated in CAD.";
@@ -193,7 +195,6 @@ namespace RalbeRen.Controllers
                                 }
                                 else
                                 {
-                                    RelocTowToClose = false;
                                     if (req.SOLDAREXData.EventTypeCode == "RELOCTOW")
                                     {
                                         errMsg = "Vehicle Transport failed in CAD.";
@@ -215,7 +216,6 @@ namespace RalbeRen.Controllers
                             }
                             else
                             {
-                                RelocTowToClose = false;
                                 errMsg = "Vehicle Received Successfully and Error in CAD Request. Try again Later";
                                 log.Error(errMsg);
                             }
@@ -223,7 +223,6 @@ namespace RalbeRen.Controllers
                         }
                         catch (Exception ex)
                         {
-                            RelocTowToClose = false;
                             errMsg = "Vehicle Received Successfully and Error in CAD Request. Try again Later";
                             log.Error(errMsg + ex.Message + ex.StackTrace);
                         }

@@ -5,6 +5,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Security.Claims;
 using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Http.Controllers;
@@ -15,6 +16,9 @@ namespace RalbeRen.Controllers
     
     public class WreckersController : ApiController
     {
+        /// <summary>The signed-in user's id, which ApplicationAuthenticationHandler puts in the principal.</summary>
+        private int CallerId => int.Parse(((ClaimsPrincipal)User).FindFirst(ClaimTypes.NameIdentifier).Value);
+
         [System.Web.Http.HttpGet]
         [ValidateInput(true)]
         public IEnumerable<RalbeRen.Models.Wreckers> GET([Required][Display(Description = "Get Wreckers", ShortName = "Get Wreckers")] [DataType(DataType.PhoneNumber, ErrorMessage = "Input type must be integer")] [RegularExpression("^([0-9])$", ErrorMessage = "Invalid Data")] int? UserId)
@@ -39,7 +43,7 @@ namespace RalbeRen.Controllers
         public List<SelectRequestNotification_Result> GetWreckerNotification(int UserId)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
-            if (UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
+            if (UserId != CallerId) throw new HttpResponseException(HttpStatusCode.Forbidden);
             List<SelectRequestNotification_Result> notif = _dbContext.SelectRequestNotification(UserId).ToList();
             return notif;
         }
@@ -51,7 +55,7 @@ namespace RalbeRen.Controllers
         public void UpdateRequestNotification(NotificationObj obj)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
-            if (obj.UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
+            if (obj.UserId != CallerId) throw new HttpResponseException(HttpStatusCode.Forbidden);
             _dbContext.UpdateRequestNotification(obj.RequestDetaiId, obj.UserId);
 
         }
@@ -63,7 +67,7 @@ namespace RalbeRen.Controllers
         public void UpdateNotesNotification(NotificationObj obj)
         {
             DC_AIMSEntities _dbContext = new DC_AIMSEntities();
-            if (obj.UserId != _dbContext.Mob_ValidateUser(User.Identity.Name).First().User_Id) throw new HttpResponseException(HttpStatusCode.Forbidden);
+            if (obj.UserId != CallerId) throw new HttpResponseException(HttpStatusCode.Forbidden);
             _dbContext.UpdateNotesNotification(obj.RequestDetaiId, obj.UserId);
 
         }
