@@ -1,4 +1,3 @@
-#line 2 "DC_AIMSEntities.tt"
 namespace RalbeRen
 {
     using System;
@@ -8,7 +7,6 @@ namespace RalbeRen
     using System.Data.Common;
 
 
-#line 6 "DC_AIMSEntities.tt"
     
     public partial class DC_AIMSEntities : DbContext
     {
@@ -539,6 +537,4 @@ namespace RalbeRen
         }
     }
 
-#line default
-#line hidden
 }
