@@ -136,8 +136,8 @@ public class CADCall
                 // unitId carries over from one dispatch row to the next. It changes only when a
                 // row has a non-empty status name, so otherwise the last known status applies.
                 int unitId = 0;
-                int intWS = 0;
-                int intWS2 = 0;
+                int makeLength = 0;
+                int modelLength = 0;
                 foreach (var item in _dsDispatch)
                 {
                     var soldaRexData = new SOLDAREXData();
@@ -153,26 +153,26 @@ public class CADCall
                         log.Error(ErrMsg);
                         return ErrMsg;
                     }
-                    // intWS caps the make at 5 characters so the Substring below never runs past
+                    // makeLength caps the make at 5 characters so the Substring below never runs past
                     // the trimmed name. For example, "Toyota" (6 characters) is sent as "Toyot",
                     // and "Ford" (4) is sent whole. A Make_Id of 0 gives length 0 and an empty
                     // make.
-                    intWS = item.Make_Id == 0
+                    makeLength = item.Make_Id == 0
                         ? 0
                         : (string.IsNullOrEmpty(item.MakeName) ? 0 : item.MakeName.Trim().Length);
-                    if (intWS > 5)
+                    if (makeLength > 5)
                     {
-                        intWS = 5;
+                        makeLength = 5;
                     }
 
                     // The same cap applies to the model, at 20 characters; a Model_Id of 0 gives
                     // an empty model.
-                    intWS2 = item.Model_Id == 0
+                    modelLength = item.Model_Id == 0
                         ? 0
                         : (string.IsNullOrEmpty(item.ModelName) ? 0 : item.ModelName.Trim().Length);
-                    if (intWS2 > 20)
+                    if (modelLength > 20)
                     {
-                        intWS2 = 20;
+                        modelLength = 20;
                     }
                     soldaRexData.AddressTowedFrom = string.IsNullOrEmpty(item.Towed_From)
                         ? string.Empty
@@ -185,12 +185,12 @@ public class CADCall
                         ? ""
                         : (string.IsNullOrEmpty(item.MakeName)
                             ? string.Empty
-                            : item.MakeName.Trim().Substring(0, intWS));
+                            : item.MakeName.Trim().Substring(0, makeLength));
                     soldaRexData.Model = item.Model_Id == 0
                         ? ""
                         : (string.IsNullOrEmpty(item.ModelName)
                             ? string.Empty
-                            : item.ModelName.Trim().Substring(0, intWS2));
+                            : item.ModelName.Trim().Substring(0, modelLength));
                     soldaRexData.Unit = string.IsNullOrEmpty(item.cadunit) ? string.Empty :item.cadunit;
                     soldaRexData.VehicleTag = string.IsNullOrEmpty(item.TAG) ? string.Empty : item.TAG;
                     soldaRexData.VehicleVIN = string.IsNullOrEmpty(item.VIN) ? string.Empty : item.VIN;

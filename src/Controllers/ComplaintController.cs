@@ -26,7 +26,7 @@ namespace RalbeRen.Controllers
 
             if (ComplaintId > 0)
             {
-                Objstatus.Id = (Int32)ComplaintId;
+                Objstatus.Id = ComplaintId;
                 Objstatus.result = "Success";
                 Models.SmtpMail objSmtpMail = new SmtpMail();
                 objSmtpMail.SendComplaintEmail(objModel.Name, objModel.Email);

@@ -249,13 +249,13 @@ namespace RalbeRen.Controllers
                             secondownername = secondownername.Replace("  ", "");
                         }
                     }
-                    string sem = getSecondOwnerAddress1(returnmessage);
-                    if (sem != "" && sem != null)
+                    string sec1 = getSecondOwnerAddress1(returnmessage);
+                    if (sec1 != "" && sec1 != null)
                     {
-                        sem = Regex.Replace(sem, @"\t|\n|\r", "");
-                        while (sem.Contains("  "))
+                        sec1 = Regex.Replace(sec1, @"\t|\n|\r", "");
+                        while (sec1.Contains("  "))
                         {
-                            sem = sem.Replace("  ", "");
+                            sec1 = sec1.Replace("  ", "");
                         }
                     }
                     string sec2 = getSecondOwnerAddress2(returnmessage);
@@ -276,7 +276,7 @@ namespace RalbeRen.Controllers
                     }
                     string response = returnmessage;
                     var result = db.SaveDMVRequest1(lp, vin, regmonth, licenceyear, make, model, year, color, style, ownername,
-                        OwnerAddress1, ownerAddress2, lienname, lienaddress1, lienaddress2, response, secondownername, sem, sec2, TowId, isStolen, UserId).ToList();
+                        OwnerAddress1, ownerAddress2, lienname, lienaddress1, lienaddress2, response, secondownername, sec1, sec2, TowId, isStolen, UserId).ToList();
                     lstDmvResponse = result;
                     #endregion
                 }
@@ -300,8 +300,8 @@ namespace RalbeRen.Controllers
                         #region 
                         if (elems[i].OuterHtml == "<INPUT maxLength=17 name=rec_1>")
                         {
-                            HtmlElement usernameElement = elems[i];
-                            usernameElement.SetAttribute("Value", Vin);
+                            HtmlElement vinElement = elems[i];
+                            vinElement.SetAttribute("Value", Vin);
                         }
                         if (elems[i].OuterHtml == "<INPUT maxLength=7 size=8 name=admin_userid>")
                         {
@@ -310,8 +310,8 @@ namespace RalbeRen.Controllers
                         }
                         if (elems[i].OuterHtml == "<INPUT size=8 type=password value=\"\" name=admin_passwd>")
                         {
-                            HtmlElement usernameElement = elems[i];
-                            usernameElement.SetAttribute("Value", password);
+                            HtmlElement passwordElement = elems[i];
+                            passwordElement.SetAttribute("Value", password);
                         }
                         if (elems[i].OuterHtml == "<INPUT type=submit value=\"Submit VIN Query\">")
                         {
@@ -326,8 +326,8 @@ namespace RalbeRen.Controllers
                         #region
                         if (elems[i].OuterHtml == "<INPUT maxLength=7 size=7 name=rec_1>")
                         {
-                            HtmlElement usernameElement = elems[i];
-                            usernameElement.SetAttribute("Value", Licenseplate);
+                            HtmlElement plateElement = elems[i];
+                            plateElement.SetAttribute("Value", Licenseplate);
                         }
                         if (elems[i].OuterHtml == "<INPUT maxLength=7 size=8 name=admin_userid>")
                         {
@@ -336,8 +336,8 @@ namespace RalbeRen.Controllers
                         }
                         if (elems[i].OuterHtml == "<INPUT size=8 type=password value=\"\" name=admin_passwd>")
                         {
-                            HtmlElement usernameElement = elems[i];
-                            usernameElement.SetAttribute("Value", password);
+                            HtmlElement passwordElement = elems[i];
+                            passwordElement.SetAttribute("Value", password);
                         }
                         if (elems[i].OuterHtml == "<INPUT type=submit value=\"Submit REG Query\">")
                         {
@@ -574,7 +574,7 @@ namespace RalbeRen.Controllers
         {
             try
             {
-                string ownerName = "";
+                string ownerAddress = "";
                 int pFrom = response1.IndexOf("OWNER     ");
                 pFrom += 10;
                 string p = response1.Substring(pFrom);
@@ -586,14 +586,14 @@ namespace RalbeRen.Controllers
                     string p2 = p.Substring(pFrom1 + 2);
                     int pFrom12 = p2.IndexOf(",,");
                     int pTo2 = pFrom12;
-                    ownerName = p2.Substring(0, pTo2);
+                    ownerAddress = p2.Substring(0, pTo2);
                 }
                 else
                 {
                     int pTo2 = l.LastIndexOf(',');
-                    ownerName = l.Substring(pTo2 + 1);
+                    ownerAddress = l.Substring(pTo2 + 1);
                 }
-                return ownerName;
+                return ownerAddress;
             }
             catch
             {
@@ -689,7 +689,7 @@ namespace RalbeRen.Controllers
         {
             try
             {
-                string ownerName = "";
+                string ownerAddress = "";
                 int jj = response1.IndexOf("RNWL RCP  ");
                 if (jj != -1)
                 {
@@ -701,18 +701,18 @@ namespace RalbeRen.Controllers
                     string l = p.Substring(0, pTo);
                     if (l.IndexOf(',') == -1)
                     {
-                        ownerName = p.Substring(pFrom1 + 2);
-                        int pFrom12 = ownerName.IndexOf(",,");
+                        ownerAddress = p.Substring(pFrom1 + 2);
+                        int pFrom12 = ownerAddress.IndexOf(",,");
                         int pTo2 = pFrom12;
-                        ownerName = ownerName.Substring(0, pTo2);
+                        ownerAddress = ownerAddress.Substring(0, pTo2);
                     }
                     else
                     {
                         int pTo2 = l.LastIndexOf(',');
-                        ownerName = l.Substring(pTo2 + 1);
+                        ownerAddress = l.Substring(pTo2 + 1);
                     }
                 }
-                return ownerName;
+                return ownerAddress;
             }
             catch
             {
@@ -723,7 +723,7 @@ namespace RalbeRen.Controllers
         {
             try
             {
-                string ownerName = "";
+                string ownerAddress = "";
                 int jj = response1.IndexOf("RNWL RCP  ");
                 if (jj != -1)
                 {
@@ -764,9 +764,9 @@ namespace RalbeRen.Controllers
                         sms = sms.Replace("\r\n", "");
                         sms = SplitArrayTrim(sms);
                     }
-                    ownerName = sms.Trim();
+                    ownerAddress = sms.Trim();
                 }
-                return ownerName;
+                return ownerAddress;
             }
             catch
             {

@@ -51,7 +51,7 @@ namespace RalbeRen.Controllers
                     {
                        CADStatus = Convert.ToInt32(item.unitId);
                     }
-                    if (CADStatus == Convert.ToInt32(3) || item.Status.Equals("RECEIVED"))  //If closed in CAD 
+                    if (CADStatus == 3 || item.Status.Equals("RECEIVED"))  //If closed in CAD 
                     {
                         errMsg = "Vehicle Received Successfully. Event already in Closed Status.";
                         log.Error(errMsg);    //Log CAD Error
@@ -298,7 +298,7 @@ namespace RalbeRen.Controllers
                                     UnitStatus = Convert.ToString(item1.UnitStatusName);
                                     if (!string.IsNullOrEmpty(UnitStatus))
                                     {
-                                        TCN = (item1.TCN);
+                                        TCN = item1.TCN;
                                     }
                                 }
 
